@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+//external objects
+[Serializable]
+public class click_exit_level1 : MonoBehaviour
+{
+	/// <summary>
+	/// Not used in this class; this version of Exit skips the ResetLevel call.
+	/// </summary>
+	public GameObject FinishLevel;
+
+
+	public void Exit()
+	{
+
+		Application.LoadLevel("menu");
+		// Pausing leaves timeScale at 0, and without this reset the menu scene would start frozen.
+		Time.timeScale = 1;	
+	}
+	
+	public void OnMouseOver()
+	{
+		Text good = (Text)GameObject.Find("exit_text").GetComponent(typeof(Text));
+		good.color = Color.yellow;
+	}
+	
+	public void OnMouseExit()
+	{
+		Text good = (Text)GameObject.Find("exit_text").GetComponent(typeof(Text));
+		good.color = new Color (0.24f, 0.10f, 0.10f);
+	}
+	
+}

@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+
+//external objects
+[Serializable]
+public class click_save : MonoBehaviour
+{
+
+	/// <summary>
+	/// Has no body; clicking the save button only changes its text colour on hover.
+	/// </summary>
+	public void Save()
+	{
+	}	
+	
+	public void OnMouseOver()
+	{
+		Text good = (Text)GameObject.Find("save_text").GetComponent(typeof(Text));
+		good.color = Color.yellow;
+	}
+	
+	public void OnMouseExit()
+	{
+		Text good = (Text)GameObject.Find("save_text").GetComponent(typeof(Text));
+		good.color = new Color (0.24f, 0.10f, 0.10f);
+	}
+}

@@ -1,0 +1,44 @@
+using System.Diagnostics;
+using Debug = UnityEngine.Debug;
+using UnityEngine;
+using System;
+
+[Serializable]
+public class create_bubbles : MonoBehaviour
+{
+    public bool hasCreated;
+    
+    public GameObject bubbles;
+    
+    public Material material;
+    
+    public create_bubbles()
+    {
+    }
+    
+    public virtual void Update()
+    {
+        // This is also true if Sink never started, so bubbles can appear on the first frame.
+        // hasCreated limits it to one spawn.
+        if (!animation.IsPlaying("Sink") && !hasCreated)
+        {
+            // The -90 degree turn about X is applied to the boat's rotation. Parenting makes the
+            // emitter follow the boat.
+            GameObject game = (GameObject) UnityEngine.Object.Instantiate(bubbles, transform.position, (Quaternion) (transform.rotation * Quaternion.Euler(((float) -90), ((float) 0), ((float) 0))));
+            game.transform.parent = gameObject.transform;
+            game.renderer.material = material;
+            // Emits 3 to 4 particles per second. Each lives 2 s, with a size from 0.04 to 0.07.
+            game.particleEmitter.maxEmission = ((float) 4);
+            game.particleEmitter.minEmission = ((float) 3);
+            game.particleEmitter.minEnergy = ((float) 2);
+            game.particleEmitter.maxEnergy = ((float) 2);
+            game.particleEmitter.maxSize = ((float) 0.07f);
+            game.particleEmitter.minSize = ((float) 0.04f);
+            hasCreated = true;
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

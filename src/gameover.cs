@@ -1,0 +1,85 @@
+using System.Collections;
+using System.Diagnostics;
+using Debug = UnityEngine.Debug;
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine.UI;
+
+[Serializable]
+public class gameover : MonoBehaviour
+{
+    
+    /// <summary>
+    /// Lives is static, so it carries over scene loads. Update keeps it between 0 and 2.
+    /// </summary>
+    [NonSerialized]
+    public static int Lives = 2;
+    
+    public float Restart;
+    public AudioClip aSound;
+    
+    public bool hasPlayed;
+    
+    public gameover()
+    {
+    }
+    
+    public virtual void Update()
+    {
+        Text text = ((Text) GameObject.Find("lives").GetComponent(typeof(Text)));
+        if (((int) Lives) > 2)
+        {
+            Lives = 2;
+        }
+        if (((int) Lives) < 0)
+        {
+            Lives = 0;
+        }
+        float ifSank = Player_damage.ifSank;
+        // hasPlayed latches, so a sinking is handled only once for each instance of this
+        // component.
+        if ((ifSank == 1.0) && !hasPlayed)
+        {
+            audio.PlayOneShot(aSound);
+            // With Lives at 1, the restart starts and Lives drops to 0. The next check then also
+            // starts GameOver, so both coroutines run.
+            if (((int) Lives) > 0)
+            {
+                StartCoroutine(RestartLevel());
+                Lives--;
+            }
+            if (((int) Lives) <= 0)
+            {
+                StartCoroutine(GameOver());
+            }
+            hasPlayed = true;
+        }
+        text.text = RuntimeServices.op_Addition("x", (int) Lives);
+    }
+    
+    public virtual IEnumerator GameOver()
+    {
+        yield return new WaitForSeconds(((int) 4));
+        Application.LoadLevel("gameover_screen");
+        // This runs after LoadLevel. Setting Lives to 3 is clamped to 2 by the next Update.
+        Lives = 3;
+    }
+    
+    public virtual IEnumerator RestartLevel()
+    {
+        yield return new WaitForSeconds(((int) 4));
+        // Restart is a float that is truncated to a scene index.
+        Application.LoadLevel((int) Restart);
+    }
+
+    public virtual void AddLives()
+    {
+        Lives++;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

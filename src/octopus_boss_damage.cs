@@ -1,0 +1,170 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript.Lang;
+
+/// <summary>
+/// Damage component for the boss body, which also drives the on-screen boss health bar and the
+/// static defeat flag.
+/// </summary>
+[Serializable]
+public class octopus_boss_damage : MonoBehaviour
+{
+	public int hitPoints = 1000;
+
+	public float detonationDelay;
+
+	public Transform explosion;
+
+	public AudioClip ExplodeSound;
+
+	[NonSerialized]
+	public static bool OctopusDestroyed;
+
+	public virtual void Start()
+	{
+		// The flag is static and so outlives the scene, which is why it is cleared again whenever
+		// a boss starts.
+		octopus_boss_damage.OctopusDestroyed = false;
+	}
+
+	public virtual void Update()
+	{
+		// The bar width is hitPoints / 10 in integer division, so 1000 points gives a width of 100
+		// and 15 points gives 1.
+		RawImage rawImage = (RawImage)GameObject.Find("healthbar_boss").GetComponent(typeof(RawImage));
+		((Graphic)rawImage).rectTransform.sizeDelta = new Vector2((float)(hitPoints / 10), (float)100);
+		// Below 20 points the width would be 1 or less, so the bar is hidden instead.
+		bool flag = hitPoints < 20;
+		if (flag)
+		{
+			((Behaviour)rawImage).enabled = false;
+		}
+	}
+
+	public virtual void OnParticleCollision(GameObject other)
+	{
+		Debug.Log("HIT");
+		// Fire does 2 damage and also starts a fire, mine blasts do 5, and cannonballs do 10.
+		// Every hit also triggers the flash.
+		bool flag = other.tag == "Fire";
+		if (flag)
+		{
+			((Component)collider).gameObject.SendMessage("startFire");
+			((Component)collider).gameObject.SendMessage("ApplyDamage", 2);
+			((Component)collider).gameObject.SendMessage("OnHit");
+		}
+		bool flag2 = other.tag == "explosion_mine";
+		if (flag2)
+		{
+			((Component)collider).gameObject.SendMessage("ApplyDamage", 5);
+			((Component)collider).gameObject.SendMessage("OnHit");
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		bool flag = ((Component)other).tag == "Cannonball";
+		if (flag)
+		{
+			((Component)collider).gameObject.SendMessage("ApplyDamage", 10);
+			((Component)collider).gameObject.SendMessage("OnHit");
+		}
+	}
+
+	/// <summary>
+	/// Started through SendMessage, this runs as a coroutine. It whitens the head and eight named
+	/// child parts for 0.05 s, then sets them back to grey 0.35. Every child name must exist, or
+	/// the matching lookup is null.
+	/// </summary>
+	public virtual System.Collections.IEnumerator OnHit()
+	{
+		Transform Enemy = ((Component)this).gameObject.transform.Find("head");
+		Transform Enemy2 = ((Component)this).gameObject.transform.Find("Box002");
+		Transform Enemy3 = ((Component)this).gameObject.transform.Find("Box003");
+		Transform Enemy4 = ((Component)this).gameObject.transform.Find("Box004");
+		Transform Enemy5 = ((Component)this).gameObject.transform.Find("Box005");
+		Transform Enemy6 = ((Component)this).gameObject.transform.Find("Box006");
+		Transform Enemy7 = ((Component)this).gameObject.transform.Find("Box007");
+		Transform Enemy8 = ((Component)this).gameObject.transform.Find("Sphere001");
+		Transform Enemy9 = ((Component)this).gameObject.transform.Find("Sphere002");
+		((Component)Enemy).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy2).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy3).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy4).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy5).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy6).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy7).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy8).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		((Component)Enemy9).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		yield return new WaitForSeconds(0.05f);
+		((Component)Enemy).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy2).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy3).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy4).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy5).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy6).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy7).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy8).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		((Component)Enemy9).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+	}
+
+	public virtual void ApplyDamage(float damage)
+	{
+		// Once health reaches zero, further damage is ignored, so detonation is scheduled only
+		// once.
+		bool flag = (float)hitPoints <= 0f;
+		if (!flag)
+		{
+			// The fractional part of the damage is dropped when the result is cast back to an int.
+			hitPoints = (int)((float)hitPoints - damage);
+			bool flag2 = (float)hitPoints <= 0f;
+			if (flag2)
+			{
+				ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+				bool flag3 = particleEmitter;
+				if (flag3)
+				{
+					particleEmitter.emit = true;
+				}
+				// BroadcastMessage also reaches Detonate on any child objects that carry this
+				// script.
+				Invoke("DelayedDetonate", detonationDelay);
+			}
+		}
+	}
+
+	public virtual void DelayedDetonate()
+	{
+		((Component)this).BroadcastMessage("Detonate");
+	}
+
+	public virtual System.Collections.IEnumerator Detonate()
+	{
+		// The defeat flag is set only when an explosion prefab is assigned. The sound and the
+		// instantiate still run without one.
+		bool flag = explosion;
+		if (flag)
+		{
+			OctopusDestroyed = true;
+		}
+		((Component)this).audio.PlayOneShot(ExplodeSound);
+		UnityEngine.Object.Instantiate(explosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+		// The half-second wait lets the sound and the explosion start before the object is
+		// deactivated.
+		yield return new WaitForSeconds(0.5f);
+		((Component)this).gameObject.SetActive(false);
+		ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+		bool flag2 = particleEmitter;
+		if (flag2)
+		{
+			particleEmitter.emit = false;
+			((Component)particleEmitter).transform.parent = null;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
