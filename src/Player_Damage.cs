@@ -303,12 +303,12 @@ public class Player_damage : MonoBehaviour
 		}
 	}
 	
-	void AddHealth()
+	public void AddHealth()
 	{
 		hitPoints = hitPoints + 50;
 	}
 	
-	void SetParrotEnabled()
+	public void SetParrotEnabled()
 	{
 		Parrot = true;
 	}

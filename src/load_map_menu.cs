@@ -181,6 +181,7 @@ public partial class load_map_menu : MonoBehaviour
 				StartCoroutine_Auto(PauseOn());
 				
 				EscPressed = true;
+				Pause = true;
 			}
 		}
 		
@@ -242,8 +243,7 @@ public partial class load_map_menu : MonoBehaviour
 			}
 		}
 		
-		// The finish map plays the same frames; counter is shared, so if pause already ran them to
-		// 8 this shows nothing new.
+		// The finish map plays the same frames; LoadFinishedLevel starts them again from the first.
 		if (LoadMap 
 		    && !(Time.time <= nextPic)
 		    && counter < 8 ){
