@@ -72,6 +72,12 @@ static class Host
 		return AudioClip.Create(name, (int)(seconds * 44100), 1, 44100, false);
 	}
 
+	/// <summary>Sends a message to the component's object, as Unity's mouse and physics events do.</summary>
+	public static void Send(this Component c, string message)
+	{
+		c.gameObject.SendMessage(message);
+	}
+
 	public static bool Played(GameObject go, AudioClip clip)
 	{
 		return go.audio.played.Contains(clip);
