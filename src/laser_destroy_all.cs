@@ -41,7 +41,7 @@ public class laser_destroy_all : MonoBehaviour
 		ifDestroyed = 0;
 	}
 	
-	void OnParticleCollison(GameObject other) 
+	void OnParticleCollision(GameObject other) 
 	{
 		if(other.tag == "Laser")
 		{
