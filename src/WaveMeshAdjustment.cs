@@ -14,7 +14,7 @@ public class WaveMeshAdjustment : MonoBehaviour
     	Vector3[] vertices = mesh.vertices;
     	
     	// Vertices are taken in pairs (i-1, i); only the first of each pair is moved.
-    	for (var i = 1; i < vertices.Length-1; i += 2) {
+    	for (var i = 1; i < vertices.Length; i += 2) {
     		
     		Vector3 relativeDir = vertices[i-1] - vertices[i];
     		
