@@ -183,7 +183,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
 					object v = f.GetValue(from);
 					if (v is Object o && map.ContainsKey(o)) v = map[o];
 					else if (v is Object[] array)
