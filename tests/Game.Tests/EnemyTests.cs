@@ -6,11 +6,6 @@ using Xunit;
 /// <summary>Jobs 32 to 35: enemy boats, buildings, bosses.</summary>
 public class EnemyTests
 {
-	static MonoBehaviour Add(GameObject go, Type type)
-	{
-		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
-	}
-
 	static void Set(object target, string field, object value)
 	{
 		target.GetType().GetField(field)?.SetValue(target, value);
@@ -45,7 +40,7 @@ public class EnemyTests
 		GameObject boat = Host.Thing("boat", "Boats");
 		Material[] hull = Host.Hull(boat, child);
 		boat.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 3);
-		MonoBehaviour damage = Add(boat, type);
+		MonoBehaviour damage = Host.Add(boat, type);
 		Set(damage, "explosion", Host.Prefab("explosion").transform);
 		Set(damage, "deadReplacement", Host.Prefab("wreck").AddComponent<Rigidbody>());
 		Set(damage, "detonationDelay", 0.3f);
@@ -101,10 +96,10 @@ public class EnemyTests
 			Material first = Host.Hull(building, child)[0];
 			if (flashed == building.renderer.material) flashed = first;
 		}
-		MonoBehaviour damage = Add(building, type);
+		MonoBehaviour damage = Host.Add(building, type);
 		Set(damage, "explosion", Host.Prefab("explosion").transform);
 		Set(damage, "deadReplacement", Host.Prefab("ruin").AddComponent<Rigidbody>());
-		Add(Host.Thing("standing"), type);
+		Host.Add(Host.Thing("standing"), type);
 		Engine.Step();
 		System.Reflection.FieldInfo up = type.GetField("EnabledLeft") ?? type.GetField("EnabledRight");
 		Assert.True(up == null || (bool)up.GetValue(null));

@@ -43,6 +43,12 @@ static class Host
 		return go;
 	}
 
+	/// <summary>Adds a script named by its type, for tests that drive several scripts of one shape.</summary>
+	public static MonoBehaviour Add(GameObject go, Type type)
+	{
+		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
+	}
+
 	/// <summary>A prefab kept under an inactive holder, so that only its copies run.</summary>
 	public static GameObject Prefab(string name, string tag = "Untagged")
 	{

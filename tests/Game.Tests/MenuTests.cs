@@ -177,7 +177,7 @@ public class MenuTests
 		Host.Fresh();
 		RawImage screen = Host.Image(preview);
 		GameObject world = Host.Thing("world");
-		MonoBehaviour click = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(world, null);
+		MonoBehaviour click = Host.Add(world, type);
 		type.GetField("Enter").SetValue(click, Host.Clip("enter"));
 		type.GetField(flag).SetValue(click, false);
 		Engine.Step();
@@ -351,7 +351,7 @@ public class MenuTests
 				Host.Image(families[f] + "_world" + w).color = Color.black;
 				PlayerPrefs.SetInt(keys[f] + (firstWorld + w - 1), (f + w) % 2);
 			}
-		typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(new GameObject("icons"), null);
+		Host.Add(new GameObject("icons"), type);
 		Engine.Step();
 		for (int f = 0; f < 4; f++)
 			for (int w = 1; w <= 4; w++)

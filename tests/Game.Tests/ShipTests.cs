@@ -177,7 +177,7 @@ public class ShipTests
 		Host.Fresh();
 		airplane.AirplaneActive = submarine.SubmarineActive = false;
 		GameObject pickup = Host.Thing("pickup");
-		object swap = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(pickup, null);
+		object swap = Host.Add(pickup, type);
 		GameObject[] parts = type.GetFields().Where(f => f.FieldType == typeof(GameObject)).Select(f =>
 		{
 			GameObject part = new GameObject(f.Name);

@@ -34,11 +34,6 @@ public class WeaponTests
 		return GameObject.Find("Ammo").GetComponent<Text>().text;
 	}
 
-	static T Add<T>(GameObject go, System.Type type)
-	{
-		return (T)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
-	}
-
 	[Fact]
 	public void SwitchingWrapsOverTheUnlockedSlots()
 	{
@@ -179,7 +174,7 @@ public class WeaponTests
 	{
 		Fresh(2);
 		GameObject go = Host.Thing("cannons");
-		Add<MonoBehaviour>(go, type);
+		Host.Add(go, type);
 		Engine.Step();
 		go.SendMessage("MouseDown");
 		Assert.True(go.animation.IsPlaying(part + "_open"));
@@ -248,7 +243,7 @@ public class WeaponTests
 		GameObject go = Host.Thing("thrower");
 		ParticleSystem flames = go.AddComponent<ParticleSystem>();
 		flames.Play();
-		type.GetField("aSound").SetValue(Add<MonoBehaviour>(go, type), Host.Clip("whoosh"));
+		type.GetField("aSound").SetValue(Host.Add(go, type), Host.Clip("whoosh"));
 		FieldInfo firing = type.GetField(fired);
 		Engine.Step();
 		Assert.False(flames.isPlaying);
@@ -483,7 +478,7 @@ public class WeaponTests
 		FieldInfo field = typeof(weapons_ammo).GetField(count);
 		int before = (int)field.GetValue(ammo);
 		GameObject pickup = Host.Thing("pickup");
-		type.GetField("WeaponsActivate").SetValue(Add<MonoBehaviour>(pickup, type), weapons);
+		type.GetField("WeaponsActivate").SetValue(Host.Add(pickup, type), weapons);
 		Host.Touch(pickup, "Enemy");
 		Host.Touch(pickup, "Player");
 		Host.Touch(pickup, "Player");

@@ -86,7 +86,7 @@ public class WorldTests
 	{
 		Host.Fresh();
 		GameObject zone = new GameObject("zone");
-		typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(zone, null);
+		Host.Add(zone, type);
 		Func<bool> here = () => (bool)type.GetField(flag).GetValue(null);
 		type.GetField(flag).SetValue(null, false);
 		Engine.Step();
@@ -238,7 +238,7 @@ public class WorldTests
 	{
 		Host.Fresh();
 		GameObject ball = Host.Thing("ball");
-		typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(ball, null);
+		Host.Add(ball, type);
 		Func<bool> gone = () => !ball || !ball.activeSelf;
 		Host.Touch(ball, tag);
 		Assert.Equal(result == "splash", ball.audio.played.Count == 1);
