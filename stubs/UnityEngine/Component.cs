@@ -53,7 +53,9 @@ namespace UnityEngine
 		internal override void DestroyNow()
 		{
 			base.DestroyNow();
-			if (!gameObject.destroyed) gameObject.components.Remove(this);
+			// A whole object's destruction removes nothing and stops its coroutines once, itself.
+			if (gameObject.destroyed) return;
+			gameObject.components.Remove(this);
 			Engine.StopRoutines();
 		}
 	}
