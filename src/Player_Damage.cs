@@ -43,10 +43,10 @@ public class Player_damage : MonoBehaviour
 
 	void Update()
 	{
-		// While the parrot is active a new ResetParrot coroutine starts every frame, so it ends
-		// about 10 seconds after the first one started.
-		if(Parrot == true)
+		// One ResetParrot starts for each parrot; started is cleared when it ends.
+		if(Parrot == true && !started)
 		{
+			started = true;
 			StartCoroutine(ResetParrot());
 		}
 
@@ -321,5 +321,6 @@ public class Player_damage : MonoBehaviour
 		yield return new WaitForSeconds(10);
 		Parrot = false;
 		ParrotObject.SetActive(false);
+		started = false;
 	}
 }

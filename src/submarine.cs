@@ -319,10 +319,11 @@ public class submarine : MonoBehaviour
     
     public virtual void OnTriggerExit(Collider other)
     {
-        // Leaving a Death_submarine trigger ends the mode early. The 12 s coroutine still runs and
-        // clears the flags again later.
+        // Leaving a Death_submarine trigger ends the mode early and stops its 12 s coroutine, so it
+        // cannot end a later ride.
         if (other.tag == "Death_submarine")
         {
+            StopAllCoroutines();
             SubmarineActive = false;
             SubmarineHasStarted = false;
         }

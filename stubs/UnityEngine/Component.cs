@@ -80,6 +80,11 @@ namespace UnityEngine
 			Engine.StartRoutine(this, routine);
 		}
 
+		public void StopAllCoroutines()
+		{
+			Engine.routines.RemoveAll(r => r.owner == this);
+		}
+
 		public void Invoke(string methodName, float time)
 		{
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Engine.time + time });

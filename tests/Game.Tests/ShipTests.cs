@@ -167,6 +167,15 @@ public class ShipTests
 		Assert.False(parrotShip.activeSelf);
 		Host.Touch(ship, "Banana");
 		Assert.Equal(198, Player_damage.hitPoints);
+		Engine.Run(4);
+		take_parrot_powerup second = Host.Thing("parrot_box").AddComponent<take_parrot_powerup>();
+		second.Parrot = parrotShip;
+		Engine.Step();
+		Host.Touch(second.gameObject, "Player");
+		Engine.Run(9.9f);
+		Assert.True(Player_damage.Parrot);
+		Engine.Run(0.2f);
+		Assert.False(Player_damage.Parrot);
 	}
 
 	[Theory]
@@ -224,6 +233,13 @@ public class ShipTests
 		Engine.Step();
 		Assert.False(sub.SubmarineShip.activeSelf);
 		Assert.True(sub.PlayerBoat.activeSelf);
+		Engine.Run(2);
+		Host.Touch(pickup, "Player");
+		Engine.Run(11.9f);
+		Assert.True(sub.SubmarineShip.activeSelf);
+		Assert.False(pickup.animation.IsPlaying("Reset"));
+		Engine.Run(0.2f);
+		Assert.False(sub.SubmarineShip.activeSelf);
 	}
 
 	[Fact]
