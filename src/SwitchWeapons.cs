@@ -45,8 +45,8 @@ public class SwitchWeapons : MonoBehaviour
 		
 		
 		// BroadcastMessage reaches every script on this object and its children. Only the last
-		// unlocked weapon in the order Rocket, Fire, Ice, Mine, Laser sends an Unlocked message,
-		// so weapons are assumed to unlock in that order.
+		// unlocked weapon in the order Rocket, Fire, Ice, Mine, Laser, Stun sends an Unlocked
+		// message, so weapons are assumed to unlock in that order.
 		if (RocketEnabled == false) {BroadcastMessage ("RocketLocked");}
 		if (RocketEnabled == true && FireEnabled == false) {BroadcastMessage ("RocketUnlocked");}
 		
@@ -61,6 +61,8 @@ public class SwitchWeapons : MonoBehaviour
 		
 		if (LaserEnabled == false) {BroadcastMessage ("LaserLocked");}
 		if (LaserEnabled == true && StunEnabled == false) {BroadcastMessage ("LaserUnlocked");}
+		
+		if (StunEnabled == true) {BroadcastMessage ("AllUnlocked");}
 		
 	}
 	

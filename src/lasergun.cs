@@ -185,16 +185,17 @@ public class lasergun : MonoBehaviour
     
     public void MouseUp()
     {
-        // Release stops the spin and clears LaserFired, which also cancels the beam on the next
-        // Update.
+        // Release stops the spin and a LaserStart still waiting, and clears LaserFired, which also
+        // cancels the beam on the next Update.
+        StopAllCoroutines();
         LaserShip.animation.Stop("Idle");
         LaserFired = false;
         LaserOff();
     }
     
     /// <summary>
-    /// Spins up with the Idle animation, then turns the beam on after 0.4 s. If the button is
-    /// released during the wait, LaserFired is still set to true when the wait ends.
+    /// Spins up with the Idle animation, then turns the beam on after 0.4 s. A release during the
+    /// wait stops it, so the beam stays off.
     /// </summary>
     public IEnumerator LaserStart()
     {

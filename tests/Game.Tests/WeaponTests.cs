@@ -39,7 +39,7 @@ public class WeaponTests
 	{
 		Fresh(2);
 		SwitchWeapons weapons = new GameObject("ship").AddComponent<SwitchWeapons>();
-		string[] order = { "RocketPowerup", "FirePowerup", "IcePowerup", "MinePowerup", "LaserPowerup" };
+		string[] order = { "RocketPowerup", "FirePowerup", "IcePowerup", "MinePowerup", "LaserPowerup", "StunPowerup" };
 		for (int unlocked = 0; unlocked <= order.Length; unlocked++)
 		{
 			if (unlocked > 0) typeof(powerups_weapons).GetField(order[unlocked - 1]).SetValue(null, true);
@@ -348,6 +348,11 @@ public class WeaponTests
 		Assert.True(gun.LaserBeam.activeSelf);
 		gun.MouseUp();
 		Engine.Step();
+		Assert.False(gun.LaserBeam.activeSelf);
+		gun.MouseDown();
+		Engine.Run(0.2f);
+		gun.MouseUp();
+		Engine.Run(0.4f);
 		Assert.False(gun.LaserBeam.activeSelf);
 		gun.MouseDown();
 		Engine.Run(0.5f);
