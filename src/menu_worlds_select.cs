@@ -126,9 +126,9 @@ public class click_egyptia : UnityEngine.MonoBehaviour
 		if(!this.Clicked)
 		{
 			this.StartCoroutine_Auto(this.Next());
+			this.audio.PlayOneShot(this.Enter);
+			this.Clicked = true;
 		}
-		this.audio.PlayOneShot(this.Enter);
-		this.Clicked = true;
 	}
 	public virtual IEnumerator Next()
 	{

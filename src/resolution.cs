@@ -27,7 +27,7 @@ public class resolution : UnityEngine.MonoBehaviour
 		}
 		if(this.WindowSettings == 4)
 		{
-			UnityEngine.Screen.SetResolution((int)1280,(int)729,false,(int)60);
+			UnityEngine.Screen.SetResolution((int)1280,(int)720,false,(int)60);
 		}
 		if(this.WindowSettings == 5)
 		{

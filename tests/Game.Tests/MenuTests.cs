@@ -194,6 +194,7 @@ public class MenuTests
 		Engine.Run(delay - 0.1f);
 		Assert.Equal("", Application.loadedLevelName);
 		world.SendMessage("Click");
+		Assert.Single(world.audio.played);
 		Engine.Run(0.2f);
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
@@ -305,7 +306,7 @@ public class MenuTests
 	[InlineData(1, QualityLevel.Fastest, 640, 480)]
 	[InlineData(2, QualityLevel.Fast, 800, 600)]
 	[InlineData(3, QualityLevel.Simple, 1024, 768)]
-	[InlineData(4, QualityLevel.Good, 1280, 729)]
+	[InlineData(4, QualityLevel.Good, 1280, 720)]
 	[InlineData(5, QualityLevel.Beautiful, 1680, 1050)]
 	[InlineData(6, QualityLevel.Fantastic, 1920, 1080)]
 	public void GraphicsAndResolutionSettingsApply(float setting, QualityLevel quality, int width, int height)
