@@ -7,13 +7,14 @@ using UnityEngine.UI;
 public class click_exit_level1 : MonoBehaviour
 {
 	/// <summary>
-	/// Not used in this class; this version of Exit skips the ResetLevel call.
+	/// The object with finish_level1, whose goal Exit resets.
 	/// </summary>
 	public GameObject FinishLevel;
 
 
 	public void Exit()
 	{
+		((finish_level1)FinishLevel.GetComponent(typeof(finish_level1))).ResetLevel();
 
 		Application.LoadLevel("menu");
 		// Pausing leaves timeScale at 0, and without this reset the menu scene would start frozen.

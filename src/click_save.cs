@@ -9,10 +9,12 @@ public class click_save : MonoBehaviour
 {
 
 	/// <summary>
-	/// Has no body; clicking the save button only changes its text colour on hover.
+	/// Writes out PlayerPrefs, which save_everything keeps current, so progress survives a run
+	/// that ends without Application.Quit.
 	/// </summary>
 	public void Save()
 	{
+		PlayerPrefs.Save();
 	}	
 	
 	public void OnMouseOver()

@@ -43,14 +43,13 @@ public class gameover : MonoBehaviour
         if ((ifSank == 1.0) && !hasPlayed)
         {
             audio.PlayOneShot(aSound);
-            // With Lives at 1, the restart starts and Lives drops to 0. The next check then also
-            // starts GameOver, so both coroutines run.
+            // A sinking with a life left restarts the level; one at x0 ends the game.
             if (((int) Lives) > 0)
             {
                 StartCoroutine(RestartLevel());
                 Lives--;
             }
-            if (((int) Lives) <= 0)
+            else
             {
                 StartCoroutine(GameOver());
             }

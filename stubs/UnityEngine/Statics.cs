@@ -97,7 +97,7 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Kept in memory, read from a plain text file (key=value lines) on first use and written to it
-	/// by Application.Quit. The file is PLAYERPREFS_FILE, else playerprefs.txt in the local
+	/// by Save and Application.Quit. The file is PLAYERPREFS_FILE, else playerprefs.txt in the local
 	/// application data folder.
 	/// </summary>
 	public static class PlayerPrefs
@@ -141,7 +141,7 @@ namespace UnityEngine
 			Values[key] = value;
 		}
 
-		internal static void Save()
+		public static void Save()
 		{
 			string dir = Path.GetDirectoryName(FilePath);
 			if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);

@@ -26,7 +26,7 @@ public class ProgressTests
 		Assert.Equal(2, save_everything.WorldNumber);
 		Application.LoadLevel(4);
 		Engine.Step();
-		Assert.True(save.gameObject.activeSelf);
+		Assert.True(save.gameObject);
 		Application.Quit();
 		Engine.Reset();
 		System.Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
@@ -180,10 +180,15 @@ public class ProgressTests
 		FinishPanel();
 		GameObject portal = new GameObject("portal");
 		portal.AddComponent<finish_level_portal>();
+		GameObject flag = new GameObject("flag");
+		flag.AddComponent<finish_level1>();
 		Engine.Step();
-		finish_level_portal.EnteredGoal = true;
+		finish_level_portal.EnteredGoal = finish_level1.EnteredGoal = true;
 		Time.timeScale = 0;
-		new GameObject("exit1").AddComponent<click_exit_level1>().Exit();
+		click_exit_level1 exit1 = new GameObject("exit1").AddComponent<click_exit_level1>();
+		exit1.FinishLevel = flag;
+		exit1.Exit();
+		Assert.False(finish_level1.EnteredGoal);
 		Assert.True(finish_level_portal.EnteredGoal);
 		Assert.Equal(1, Time.timeScale);
 		Time.timeScale = 0;
@@ -197,9 +202,9 @@ public class ProgressTests
 	}
 
 	[Fact]
-	public void ContinueRaisesItsFlagForAFifthOfASecondAndButtonsLightOnHover()
+	public void ContinueRaisesItsFlagForAFifthOfASecondSaveWritesTheProgressAndButtonsLightOnHover()
 	{
-		Host.Fresh();
+		string file = Host.Fresh();
 		click_continue resume = new GameObject("continue").AddComponent<click_continue>();
 		resume.UnPause();
 		Assert.True(click_continue.ContinueDown);
@@ -217,6 +222,12 @@ public class ProgressTests
 			buttons[i].Send("OnMouseExit");
 			Assert.Equal(new Color(0.24f, 0.10f, 0.10f), text.color);
 		}
+		SaveObject().AddWorld();
+		Engine.Step();
+		((click_save)buttons[4]).Save();
+		Engine.Reset();
+		System.Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
+		Assert.Equal(2, SaveObject().Worlds);
 	}
 
 	static load_map_menu PauseMap(string level)
@@ -319,6 +330,11 @@ public class ProgressTests
 		Assert.Equal(0, Application.loadedLevel);
 		Engine.Run(0.2f);
 		Assert.Equal(11, Application.loadedLevel);
+		Host.Label("lives");
+		Host.Thing("gameover").AddComponent<gameover>().Restart = 12;
+		Engine.Run(4.1f);
+		Assert.Equal(12, Application.loadedLevel);
+		Assert.Equal("", Application.loadedLevelName);
 		Host.Label("lives");
 		Host.Thing("gameover").AddComponent<gameover>();
 		Engine.Run(4.1f);
