@@ -22,11 +22,12 @@ public class take_flag : MonoBehaviour
 	public AudioClip aSound;
 	
 	/// <summary>
-	/// Statics outlive scene loads, so FlagTaken is reset per scene.
+	/// Statics outlive scene loads, so FlagTaken and OpenDoors are reset per scene.
 	/// </summary>
 	public void Start () 
 	{
 		FlagTaken = false;
+		OpenDoors = false;
 	}
 	
 	public void Update()
@@ -47,7 +48,7 @@ public class take_flag : MonoBehaviour
 	
 	/// <summary>
 	/// Lowers the flag, swaps the base texture after 1 s, then raises it. The flag cannot be
-	/// retaken, and OpenDoors stays true. A "Flag002" object must exist.
+	/// retaken, and OpenDoors stays true until the next Start. A "Flag002" object must exist.
 	/// </summary>
 	public IEnumerator Take()
 	{

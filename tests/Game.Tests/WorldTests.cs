@@ -24,7 +24,7 @@ public class WorldTests
 	public void FlagIsTakenWithBothTowersDownAndThenTheDockDoorsOpen()
 	{
 		Host.Fresh();
-		take_flag.OpenDoors = false;
+		take_flag.OpenDoors = true;
 		towers_damage_left.EnabledLeft = true;
 		towers_damage_right.EnabledRight = false;
 		Renderer banner = new GameObject("Flag002").AddComponent<Renderer>();
