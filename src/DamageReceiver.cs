@@ -77,6 +77,7 @@ public class DamageReceiver : MonoBehaviour {
     		// effect keeps that tilt relative to the hull.
     		clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
     		clone.transform.parent = gameObject.transform;
+    		FindFire = clone;
             audio.PlayOneShot(FireSound);
 	  		// BroadcastMessage also reaches children, so any child with ApplyDamage takes the hit
 	  		// as well.
@@ -94,9 +95,7 @@ public class DamageReceiver : MonoBehaviour {
 		
 	public void DestroyFire()
 	{
-		// Finds by name anywhere in the scene, so with several ships burning it may remove another
-		// ship's fire.
-		FindFire = GameObject.Find("ship_fire(Clone)");
+		// FindFire is this ship's own fire, kept by startFire, so another ship's fire stays.
 		Destroy((Object)FindFire);
 		audio.Stop();
 	}	
@@ -188,7 +187,7 @@ public class DamageReceiver : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The explosion prefab is spawned even when null.
+	/// The explosion prefab is spawned only when one is assigned.
 	/// </summary>
 	public IEnumerator Detonate () {
 		
@@ -196,13 +195,14 @@ public class DamageReceiver : MonoBehaviour {
 		    ifSank=1;
 	    ifFire=false;
 	    BroadcastMessage ("DestroyFire");
-		Instantiate (explosion, transform.position, transform.rotation);
+		if (explosion)
+			Instantiate (explosion, transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.2f);
 		
 		ifSank= 0;
+		// Looked up before the ship is deactivated, since a hidden ship's children are not found.
+		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if (deadReplacement) {
-			// Deactivating the ship ends this coroutine, so the emitter cleanup below is skipped
-			// when a replacement exists.
 			gameObject.SetActive(false);
 			Rigidbody dead = (Rigidbody)Instantiate (deadReplacement, transform.position, transform.rotation);
 			if (rigidbody) {
@@ -212,8 +212,6 @@ public class DamageReceiver : MonoBehaviour {
 			}
 		}
 			
-		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
-		
 		if (emitter) {
 				emitter.emit = false;
 				// Unparenting lets the smoke outlive the hidden ship and fade on its own.

@@ -52,6 +52,7 @@ public class big_boat_antarctic_damage : MonoBehaviour {
 			GameObject clone;
     		clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
     		clone.transform.parent = gameObject.transform;
+    		FindFire = clone;
             audio.PlayOneShot(FireSound);
 	  		BroadcastMessage("ApplyDamage", 1);
     		Destroy (clone, 10);
@@ -65,8 +66,7 @@ public class big_boat_antarctic_damage : MonoBehaviour {
 		
 	public void DestroyFire()
 	{
-		// Matches the first fire clone by name in the whole scene, which may not be this ship's.
-		FindFire = GameObject.Find("ship_fire(Clone)");
+		// FindFire is this ship's own fire, kept by startFire, so another ship's fire stays.
 		Destroy((Object)FindFire);
 		audio.Stop();
 	}	
@@ -141,13 +141,14 @@ public class big_boat_antarctic_damage : MonoBehaviour {
 		    ifSank=1;
 	    ifFire=false;
 	    BroadcastMessage ("DestroyFire");
-		Instantiate (explosion, transform.position, transform.rotation);
+		if (explosion)
+			Instantiate (explosion, transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.2f);
 		
 		ifSank= 0;
+		// Looked up before the ship is deactivated, since a hidden ship's children are not found.
+		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if (deadReplacement) {
-			// Disabling the object stops this coroutine, so the emitter release below never runs
-			// in this case.
 			gameObject.SetActive(false);
 			Rigidbody dead = (Rigidbody)Instantiate (deadReplacement, transform.position, transform.rotation);
 			if (rigidbody) {
@@ -156,8 +157,6 @@ public class big_boat_antarctic_damage : MonoBehaviour {
 			}
 		}
 			
-		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
-		
 		if (emitter) {
 				emitter.emit = false;
 				emitter.transform.parent = null;

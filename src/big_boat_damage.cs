@@ -72,6 +72,7 @@ public class big_boat_damage : MonoBehaviour
 			// The -90 degree X rotation makes the fire prefab stand upright on the boat.
 			GameObject clone = (GameObject)UnityEngine.Object.Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler(-90, 0, 0));
 			clone.transform.parent = this.gameObject.transform;
+			this.FindFire = clone;
 			this.audio.PlayOneShot(this.FireSound);
 			// BroadcastMessage reaches children too, so any child with ApplyDamage also takes this
 			// damage.
@@ -86,12 +87,10 @@ public class big_boat_damage : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This finds the first object named "ship_fire(Clone)" in the whole scene, which may belong to
-	/// a different boat.
+	/// FindFire is this boat's own fire, kept by startFire, so another boat's fire stays.
 	/// </summary>
 	public virtual void  DestroyFire()
 	{
-		this.FindFire = GameObject.Find("ship_fire(Clone)");
 		UnityEngine.Object.Destroy(this.FindFire as UnityEngine.Object);
 		this.audio.Stop();
 	}
@@ -169,9 +168,12 @@ public class big_boat_damage : MonoBehaviour
 		ifFire = false;
 		BroadcastMessage("DestroyFire");
 		
-		UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+		if (explosion)
+			UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
 		yield return new WaitForSeconds(0.2f);
 		big_boat_damage.ifSank = 0f;
+		// Looked up before the boat is deactivated, since a hidden boat's children are not found.
+		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (deadReplacement)
 		{
 			// The boat is deactivated before the wreck spawns. This code still runs because it
@@ -186,7 +188,6 @@ public class big_boat_damage : MonoBehaviour
 			}
 		}
 		//detach children
-		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter)
 		{
 			emitter.emit = false;

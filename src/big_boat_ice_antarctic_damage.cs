@@ -55,6 +55,7 @@ public class big_boat_ice_antarctic_damage : MonoBehaviour {
 			GameObject clone;
     		clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
     		clone.transform.parent = gameObject.transform;
+    		FindFire = clone;
             audio.PlayOneShot(FireSound);
 	  		BroadcastMessage("ApplyDamage", 1);
     		Destroy (clone, 10);
@@ -68,8 +69,7 @@ public class big_boat_ice_antarctic_damage : MonoBehaviour {
 		
 	public void DestroyFire()
 	{
-		// Matches the first fire clone by name anywhere in the scene.
-		FindFire = GameObject.Find("ship_fire(Clone)");
+		// FindFire is this ship's own fire, kept by startFire, so another ship's fire stays.
 		Destroy((Object)FindFire);
 		audio.Stop();
 	}	
@@ -122,13 +122,14 @@ public IEnumerator OnHit () {
 		    ifSank=1;
 	    ifFire=false;
 	    BroadcastMessage ("DestroyFire");
-		Instantiate (explosion, transform.position, transform.rotation);
+		if (explosion)
+			Instantiate (explosion, transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.2f);
 		
 		ifSank= 0;
+		// Looked up before the ship is deactivated, since a hidden ship's children are not found.
+		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if (deadReplacement) {
-			// Deactivation halts the coroutine, so the emitter step below runs only without a
-			// replacement.
 			gameObject.SetActive(false);
 			Rigidbody dead = (Rigidbody)Instantiate (deadReplacement, transform.position, transform.rotation);
 			if (rigidbody) {
@@ -137,8 +138,6 @@ public IEnumerator OnHit () {
 			}
 		}
 			
-		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
-		
 		if (emitter) {
 				emitter.emit = false;
 				emitter.transform.parent = null;

@@ -99,14 +99,14 @@ public class bigboat_fireballs_damage : MonoBehaviour {
 		if (explosion)
 		    ifSank=1;
 
-		// Spawned even if explosion is null. Only the sink flag checks for it.
-		Instantiate (explosion, transform.position, transform.rotation);
+		if (explosion)
+			Instantiate (explosion, transform.position, transform.rotation);
 		yield return new WaitForSeconds (0.2f);
 		
 		ifSank= 0;
+		// Looked up before the ship is deactivated, since a hidden ship's children are not found.
+		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if (deadReplacement) {
-			// Disabling here ends the coroutine, so the smoke emitter below is released only when
-			// there is no wreck.
 			gameObject.SetActive(false);
 			Rigidbody dead = (Rigidbody)Instantiate (deadReplacement, transform.position, transform.rotation);
 			if (rigidbody) {
@@ -115,8 +115,6 @@ public class bigboat_fireballs_damage : MonoBehaviour {
 			}
 		}
 			
-		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
-		
 		if (emitter) {
 				emitter.emit = false;
 				emitter.transform.parent = null;

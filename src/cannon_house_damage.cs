@@ -84,10 +84,12 @@ public class cannon_house_damage : MonoBehaviour
 		{
 			cannon_house_damage.ifDestroyed = 1f;
 		}
-		// This runs even when explosion is unset, so the flag check above does not guard it.
-		UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+		if (explosion)
+			UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
 		yield return new WaitForSeconds(0.1f);
 		cannon_house_damage.ifDestroyed = 0f;
+		// Looked up before the house is deactivated, since a hidden house's children are not found.
+		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (deadReplacement)
 		{
 			this.gameObject.SetActive(false);
@@ -97,7 +99,6 @@ public class cannon_house_damage : MonoBehaviour
 			dead.transform.Rotate(-90, 0, 0);
 		}
 		//detach children
-		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter)
 		{
 			emitter.emit = false;

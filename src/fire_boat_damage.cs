@@ -56,6 +56,7 @@ public class fire_boat_damage : MonoBehaviour
 		{
 			GameObject clone = (GameObject)UnityEngine.Object.Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler(-90, 0, 0));
 			clone.transform.parent = this.gameObject.transform;
+			this.FindFire = clone;
 			this.audio.PlayOneShot(this.FireSound);
 			// This reaches child components too, adding 1 damage to this boat when the fire
 			// starts.
@@ -71,8 +72,7 @@ public class fire_boat_damage : MonoBehaviour
 	
 	public virtual void  DestroyFire()
 	{
-		// This searches by name across the whole scene, so it may remove a fire from another boat.
-		this.FindFire = GameObject.Find("ship_fire(Clone)");
+		// FindFire is this boat's own fire, kept by startFire, so another boat's fire stays.
 		UnityEngine.Object.Destroy(this.FindFire as UnityEngine.Object);
 		this.audio.Stop();
 	}
@@ -141,9 +141,12 @@ public class fire_boat_damage : MonoBehaviour
 		ifFire = false;
 		BroadcastMessage("DestroyFire");
 		
-		UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+		if (explosion)
+			UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
 		yield return new WaitForSeconds(0.2f);
 		fire_boat_damage.ifSank = 0f;
+		// Looked up before the boat is deactivated, since a hidden boat's children are not found.
+		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (deadReplacement)
 		{
 			this.gameObject.SetActive(false);
@@ -156,7 +159,6 @@ public class fire_boat_damage : MonoBehaviour
 			}
 		}
 		//detach children
-		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter)
 		{
 			emitter.emit = false;

@@ -76,14 +76,16 @@ public class laser_destroy_all : MonoBehaviour
 		}
 		// Held at 1 briefly so sink_ship_effect sees it and plays its sound once.
 		ifDestroyed = 1;
-		gameObject.SetActive(false);
-		yield return new WaitForSeconds(1);
-		ifDestroyed = 0;
+		// The emitter is released before the object is deactivated, which also ends this
+		// coroutine at its wait; a hidden object's children are not found.
 		ParticleEmitter emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter) 
 		{
 			emitter.emit = false;
 			emitter.transform.parent = null;
 		}
+		gameObject.SetActive(false);
+		yield return new WaitForSeconds(1);
+		ifDestroyed = 0;
 	}
 }

@@ -59,6 +59,7 @@ public class lightning_boat_damage : MonoBehaviour
 		{
 		GameObject clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler(-90, 0, 0));
 		clone.transform.parent = gameObject.transform;
+		FindFire = clone;
 		audio.PlayOneShot (FireSound);
 		// The fire itself costs 1 point, once, to this object and its children.
 		BroadcastMessage ("ApplyDamage", 1);
@@ -73,7 +74,7 @@ public class lightning_boat_damage : MonoBehaviour
 
 	public void DestroyFire()
 	{
-		FindFire = GameObject.Find("ship_fire(Clone)");
+		// FindFire is this boat's own fire, kept by startFire, so another boat's fire stays.
 		Destroy((Object)FindFire);
 		audio.Stop();
 	}
@@ -148,9 +149,12 @@ public class lightning_boat_damage : MonoBehaviour
 
 		BroadcastMessage("DestroyFire");
 		
-		Instantiate(explosion, transform.position, transform.rotation);
+		if(explosion)
+			Instantiate(explosion, transform.position, transform.rotation);
 		yield return new WaitForSeconds(0.2f);
 		lightning_boat_damage.ifSank = 0;
+		// Looked up before the boat is deactivated, since a hidden boat's children are not found.
+		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if(deadReplacement)
 		{
 			// The boat is hidden before its replacement spawns at the same pose and inherits its
@@ -163,7 +167,6 @@ public class lightning_boat_damage : MonoBehaviour
 				dead.angularVelocity = rigidbody.angularVelocity;
 			}
 		}
-		ParticleEmitter emitter = GetComponentInChildren<ParticleEmitter>();
 		if (emitter)
 		{
 			emitter.emit = false;

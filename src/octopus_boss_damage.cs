@@ -142,20 +142,24 @@ public class octopus_boss_damage : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Detonate()
 	{
-		// The defeat flag is set only when an explosion prefab is assigned. The sound and the
-		// instantiate still run without one.
+		// The defeat flag is set only when an explosion prefab is assigned. The sound still plays
+		// without one.
 		bool flag = explosion;
 		if (flag)
 		{
 			OctopusDestroyed = true;
 		}
 		((Component)this).audio.PlayOneShot(ExplodeSound);
-		UnityEngine.Object.Instantiate(explosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+		if (flag)
+		{
+			UnityEngine.Object.Instantiate(explosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+		}
 		// The half-second wait lets the sound and the explosion start before the object is
 		// deactivated.
 		yield return new WaitForSeconds(0.5f);
-		((Component)this).gameObject.SetActive(false);
+		// Looked up before the object is deactivated, since a hidden object's children are not found.
 		ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+		((Component)this).gameObject.SetActive(false);
 		bool flag2 = particleEmitter;
 		if (flag2)
 		{

@@ -81,7 +81,9 @@ public class octopus_legs_damage : MonoBehaviour
 	{
 		bool flag = explosion;
 		// Without an explosion prefab, the tentacle stays active and only its emitter is stopped
-		// and detached.
+		// and detached. The emitter is looked up first, since a deactivated object's children are
+		// not found.
+		ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
 		if (flag)
 		{
 			((Component)this).audio.PlayOneShot(ExplodeSound);
@@ -89,7 +91,6 @@ public class octopus_legs_damage : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			((Component)this).gameObject.SetActive(false);
 		}
-		ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
 		bool flag2 = particleEmitter;
 		if (flag2)
 		{

@@ -106,12 +106,13 @@ public class penguin_boss_damage : MonoBehaviour
 			penguin_boss_damage.PenguinAlive = false;
 		}
 		this.audio.PlayOneShot(this.ExplodeSound);
-		UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+		if (explosion)
+			UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
 		yield return new WaitForSeconds(0.5f);
-		// This deactivates the object, so the coroutine stops at its next yield. The emitter
+		// The emitter is looked up first, since a deactivated object's children are not found. The
 		// cleanup below still runs in this same step.
-		this.gameObject.SetActive(false);
 		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
+		this.gameObject.SetActive(false);
 		if (emitter)
 		{
 			emitter.emit = false;

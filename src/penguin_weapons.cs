@@ -60,7 +60,9 @@ public class penguin_weapons : MonoBehaviour
 	public virtual System.Collections.IEnumerator Detonate()
 	{
 		// Without an explosion prefab there is no sound, no effect and no deactivation. Only the
-		// emitter is released.
+		// emitter is released. It is looked up first, since a deactivated object's children are
+		// not found.
+		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (explosion)
 		{
 			this.audio.PlayOneShot(this.ExplodeSound);
@@ -68,7 +70,6 @@ public class penguin_weapons : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			this.gameObject.SetActive(false);
 		}
-		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter)
 		{
 			emitter.emit = false;

@@ -80,16 +80,18 @@ public class secret_door_car : MonoBehaviour
 		{
 			Instantiate (explosion, transform.position, transform.rotation);
 		}
-		// Raised briefly so the sink sound plays, then cleared after 1 second.
+		// Raised briefly so the sink sound plays; another door's Update clears it 2 seconds later.
 		ifDestroyed = 1;
-		gameObject.SetActive(false);
-		yield return new WaitForSeconds(1);
-		ifDestroyed = 0;
+		// The emitter is released before the object is deactivated, which also ends this
+		// coroutine at its wait; a hidden object's children are not found.
 		ParticleEmitter emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter) 
 		{
 			emitter.emit = false;
 			emitter.transform.parent = null;
 		}
+		gameObject.SetActive(false);
+		yield return new WaitForSeconds(1);
+		ifDestroyed = 0;
 	}
 }

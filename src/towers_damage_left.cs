@@ -57,7 +57,8 @@ public class towers_damage_left : MonoBehaviour {
     if (explosion)
       ifDestroyed = 1;
     EnabledLeft = false;
-    Instantiate (explosion, transform.position, transform.rotation);
+    if (explosion)
+      Instantiate (explosion, transform.position, transform.rotation);
     yield return new WaitForSeconds (0.1f);
     // ifDestroyed stays 1 for only 0.1 s, so it acts as a short pulse.
     ifDestroyed = 0;

@@ -69,7 +69,8 @@ public class towers_damage_left_1 : MonoBehaviour
         if (explosion)
             ifDestroyed = 1;
         EnabledLeft = false;
-        Instantiate(explosion, transform.position, transform.rotation);
+        if (explosion)
+            Instantiate(explosion, transform.position, transform.rotation);
         yield return new WaitForSeconds(0.1f);
         ifDestroyed = 0;
         if (deadReplacement)

@@ -69,7 +69,8 @@ public class towers_damage_right : MonoBehaviour
         if (explosion)
             ifDestroyed = 1;
         EnabledRight = false;
-        Instantiate(explosion, transform.position, transform.rotation);
+        if (explosion)
+            Instantiate(explosion, transform.position, transform.rotation);
         yield return new WaitForSeconds(0.1f);
         // This clears the flag 0.1 s after it was set, making it a brief pulse.
         ifDestroyed = 0;

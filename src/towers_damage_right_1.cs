@@ -68,7 +68,8 @@ public class towers_damage_right_1 : MonoBehaviour
         if (explosion)
             ifDestroyed = 1;
         EnabledRight = false;
-        Instantiate(explosion, transform.position, transform.rotation);
+        if (explosion)
+            Instantiate(explosion, transform.position, transform.rotation);
         yield return new WaitForSeconds(0.1f);
         // ifDestroyed returns to 0 0.1 s after being set.
         ifDestroyed = 0;

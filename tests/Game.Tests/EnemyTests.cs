@@ -96,6 +96,8 @@ public class EnemyTests
 			Material first = Host.Hull(building, child)[0];
 			if (flashed == building.renderer.material) flashed = first;
 		}
+		ParticleEmitter smoke = new GameObject("smoke").AddComponent<ParticleEmitter>();
+		smoke.transform.parent = building.transform;
 		MonoBehaviour damage = Host.Add(building, type);
 		Set(damage, "explosion", Host.Prefab("explosion").transform);
 		Set(damage, "deadReplacement", Host.Prefab("ruin").AddComponent<Rigidbody>());
@@ -120,6 +122,26 @@ public class EnemyTests
 		GameObject ruin = GameObject.Find("ruin(Clone)");
 		Assert.Equal(type != typeof(secret_door_car), (bool)ruin);
 		if (ruin) Assert.Equal(turned ? 270 : 0, ruin.transform.eulerAngles.x, 1);
+		Assert.True(smoke && !smoke.emit && smoke.transform.parent == null);
+	}
+
+	[Theory]
+	[InlineData(typeof(DamageReceiver))]
+	[InlineData(typeof(bigboat_fireballs_damage))]
+	[InlineData(typeof(fire_boat_damage))]
+	[InlineData(typeof(lightning_boat_damage))]
+	[InlineData(typeof(fire_house_damage))]
+	public void WithNoExplosionPrefabTheWreckStillTakesItsPlace(Type type)
+	{
+		Host.Fresh();
+		GameObject target = Host.Thing("target");
+		MonoBehaviour damage = Host.Add(target, type);
+		Set(damage, "deadReplacement", Host.Prefab("wreck").AddComponent<Rigidbody>());
+		Engine.Step();
+		target.SendMessage("ApplyDamage", 100);
+		Engine.Run(0.3f);
+		Assert.True(GameObject.Find("wreck(Clone)"));
+		Assert.False((bool)target && target.activeSelf);
 	}
 
 	static (RawImage bar, RawImage back, Text name) BossUi()

@@ -375,6 +375,8 @@ public class WeaponTests
 		laser_destroy_all wall = target.AddComponent<laser_destroy_all>();
 		wall.hitPoints = 3;
 		wall.explosion = Host.Prefab("boom").transform;
+		ParticleEmitter smoke = new GameObject("smoke").AddComponent<ParticleEmitter>();
+		smoke.transform.parent = target.transform;
 		Host.Thing("other_target").AddComponent<laser_destroy_all>();
 		Engine.Step();
 		Host.Touch(target, "Laser", "OnTriggerStay");
@@ -387,6 +389,7 @@ public class WeaponTests
 		Assert.True(GameObject.Find("boom(Clone)"));
 		Assert.Equal(1, laser_destroy_all.ifDestroyed);
 		Assert.False(target.activeSelf);
+		Assert.True(!smoke.emit && smoke.transform.parent == null);
 		Engine.Run(2.1f);
 		Assert.Equal(0, laser_destroy_all.ifDestroyed);
 	}
