@@ -100,6 +100,7 @@ public class Player_damage : MonoBehaviour
 			// Rotated -90 on X so the fire prefab stands upright on the ship.
 			GameObject clone = (GameObject) Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler(-90,0,0));
 			clone.transform.parent = gameObject.transform;
+			FindFire = clone;
 			// Broadcast also reaches child objects, so any child with ApplyDamage takes the 1
 			// point too.
 			BroadcastMessage("ApplyDamage", 1);
@@ -115,13 +116,11 @@ public class Player_damage : MonoBehaviour
 	
 	void DestroyFire()
 	{
-		// Found by name, so it only matches the clone name Unity gives the Fire prefab and removes
-		// one fire at a time.
-		FindFire = GameObject.Find("ship_fire(Clone)");
+		// FindFire is the ship's own fire, kept by startFire, so an enemy's fire stays.
 		Destroy((UnityEngine.Object)FindFire);
 	}
 		
-	void OnTriggerEnter (Collider other)
+	IEnumerator OnTriggerEnter (Collider other)
 	{
 		if(other.tag == "Cannonball_enemy")
 		{
@@ -139,7 +138,7 @@ public class Player_damage : MonoBehaviour
 		if(other.tag == "WaterFall" && ifFire == true)
 		{
 			audio.Stop();
-			new WaitForSeconds(0.5f);
+			yield return new WaitForSeconds(0.5f);
 			audio.PlayOneShot(FireWater);
 			DestroyFire();
 			
@@ -279,10 +278,13 @@ public class Player_damage : MonoBehaviour
 		{
 			ifSank = 1;
 		}
+		if(explosion)
 		{
 			// destroy the old ship
 			Instantiate (explosion, transform.position, transform.rotation);
 		}
+		// Looked up before the ship is disabled, since a disabled ship's children are not found.
+		ParticleEmitter emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
 		if (deadReplacement) 
 		{
 			// Disabled before spawning the wreck so the live ship and wreck never show together.
@@ -294,7 +296,6 @@ public class Player_damage : MonoBehaviour
 				dead.angularVelocity = rigidbody.angularVelocity;
 			}
 		}
-		ParticleEmitter emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
 		if (emitter) 
 		{
 			emitter.emit = false;

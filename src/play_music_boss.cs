@@ -95,12 +95,13 @@ public class play_music_boss : MonoBehaviour
 			AudioStop = true;
 		}
 		
-		// AudioChange starts the boss music only once.
+		// AudioChange starts the boss music only once. It plays as the source's clip, so it loops.
 		if(Boss && !AudioChange)
 		{
 			audio.Stop();
-			audio.PlayOneShot(BossMusic);
+			audio.clip = BossMusic;
 			audio.loop = true;
+			audio.Play();
 			AudioChange = true;
 		}
 		

@@ -53,6 +53,8 @@ public class take_flag : MonoBehaviour
 	public IEnumerator Take()
 	{
 		GameObject FlagBase = GameObject.Find("Flag002");
+		// Set at once, so entering again during the wait starts no second capture.
+		FlagChanged = true;
 		if(!FlagDone)
 			Flag.animation.Play("Down");
 		
@@ -63,7 +65,6 @@ public class take_flag : MonoBehaviour
 		audio.PlayOneShot(aSound);
 		Flag.animation.Play("Up");
 		FlagDone = true;
-		FlagChanged = true;
 		FlagTaken = true;
 		OpenTheDoors();
 		StartCoroutine(Reset());

@@ -56,6 +56,8 @@ public class take_flag_1 : MonoBehaviour
 	public IEnumerator Take()
 	{
 		GameObject FlagBase = GameObject.Find("Flag002_1");
+		// Set at once, so entering again during the wait starts no second capture.
+		FlagChanged = true;
 		if(!FlagDone)
 			Flag.animation.Play("Down");
 		
@@ -66,7 +68,6 @@ public class take_flag_1 : MonoBehaviour
 		audio.PlayOneShot(aSound);
 		Flag.animation.Play("Up");
 		FlagDone = true;
-		FlagChanged = true;
 		FlagTaken = true;
 		
 		Lives.SetActive(true);

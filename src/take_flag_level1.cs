@@ -45,6 +45,8 @@ public class take_flag_level1 : MonoBehaviour
 	public IEnumerator Take()
 	{
 		GameObject FlagBase = GameObject.Find("Flag002");
+		// Set at once, so entering again during the wait starts no second capture.
+		FlagChanged = true;
 		if(!FlagDone)
 			Flag.animation.Play("Down");
 		
@@ -55,7 +57,6 @@ public class take_flag_level1 : MonoBehaviour
 		audio.PlayOneShot(aSound);
 		Flag.animation.Play("Up");
 		FlagDone = true;
-		FlagChanged = true;
 		FlagTaken = true;
 		StartCoroutine(Reset());
 	}

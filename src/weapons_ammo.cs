@@ -325,7 +325,8 @@ public class weapons_ammo : MonoBehaviour
         }
         if (Weapon == 4.0)
         {
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (FireAmmo / 8)), (float) 100);
+            // The fire cap of 600/6 gives 100.
+            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (FireAmmo / 6)), (float) 100);
         }
         if (Weapon == 5.0)
         {

@@ -74,7 +74,7 @@ public class ShipTests
 		Particle(ship, "Fire");
 		Assert.Equal(191, Player_damage.hitPoints);
 		Host.Touch(ship.gameObject, "WaterFall");
-		Engine.Step();
+		Engine.Run(0.52f);
 		Assert.False(GameObject.Find("ship_fire(Clone)"));
 	}
 

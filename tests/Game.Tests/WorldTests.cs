@@ -358,8 +358,8 @@ public class WorldTests
 		Engine.Step();
 		final_boss_walls.PlayerDetect = true;
 		Engine.Run(3);
-		Assert.Same(a, source.clip);
-		Assert.True(source.loop);
+		Assert.Same(playlist.BossMusic, source.clip);
+		Assert.True(source.isPlaying && source.loop);
 		Assert.Equal(1, source.played.Count(c => c == playlist.BossMusic));
 	}
 
