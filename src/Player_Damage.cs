@@ -277,9 +277,6 @@ public class Player_damage : MonoBehaviour
 		if(explosion)
 		{
 			ifSank = 1;
-		}
-		if(explosion)
-		{
 			// destroy the old ship
 			Instantiate (explosion, transform.position, transform.rotation);
 		}

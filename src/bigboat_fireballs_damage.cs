@@ -96,11 +96,10 @@ public class bigboat_fireballs_damage : MonoBehaviour {
 	
 	public IEnumerator Detonate () {
 		
-		if (explosion)
+		if (explosion) {
 		    ifSank=1;
-
-		if (explosion)
 			Instantiate (explosion, transform.position, transform.rotation);
+		}
 		yield return new WaitForSeconds (0.2f);
 		
 		ifSank= 0;

@@ -83,9 +83,8 @@ public class cannon_house_damage : MonoBehaviour
 		if (explosion)
 		{
 			cannon_house_damage.ifDestroyed = 1f;
-		}
-		if (explosion)
 			UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+		}
 		yield return new WaitForSeconds(0.1f);
 		cannon_house_damage.ifDestroyed = 0f;
 		// Looked up before the house is deactivated, since a hidden house's children are not found.

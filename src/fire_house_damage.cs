@@ -76,9 +76,8 @@ public class fire_house_damage : MonoBehaviour
 		if (explosion)
 		{
 			fire_house_damage.ifDestroyed = 1f;
-		}
-		if (explosion)
 			UnityEngine.Object.Instantiate(this.explosion, this.transform.position, this.transform.rotation);
+		}
 		yield return new WaitForSeconds(0.1f);
 		fire_house_damage.ifDestroyed = 0f;
 		if (deadReplacement)
