@@ -47,10 +47,10 @@ public class click_menu_cannons : UnityEngine.MonoBehaviour
 		}
 		// One second for the Open animation, then the explosion. One more second passes before the
 		// scene load so the fire sound is heard.
-		yield return new UnityEngine.WaitForSeconds((float)(int)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		((UnityEngine.ParticleSystem)this.Explosion.GetComponent(typeof(UnityEngine.ParticleSystem))).Play();
 		this.audio.PlayOneShot(this.Fire);
-		yield return new UnityEngine.WaitForSeconds((float)(int)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		UnityEngine.Application.LoadLevel((int)this.MenuPage);
 	}
 	/** Checks to see whether or not the "exit_game" script
@@ -153,7 +153,7 @@ public class exit_game_no : UnityEngine.MonoBehaviour
 	{
 		// Long enough for exit_game.Update to see the flag, short enough that a new quit request
 		// is not cancelled at once.
-		yield return new UnityEngine.WaitForSeconds((float)0.1f);
+		yield return new UnityEngine.WaitForSeconds(0.1f);
 		exit_game_no.NoExit = false;
 	}
 }
@@ -181,7 +181,7 @@ public class exit_game_yes : UnityEngine.MonoBehaviour
 	public virtual IEnumerator Next()
 	{
 		// One second so the quit sound is audible. Application.Quit has no effect in the editor.
-		yield return new UnityEngine.WaitForSeconds((float)(int)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		UnityEngine.Application.Quit();
 	}
 }

@@ -33,7 +33,7 @@ public class add_lives : MonoBehaviour
     
     public virtual IEnumerator DestroyLives()
     {
-        yield return new WaitForSeconds(((float) 0.4f));
+        yield return new WaitForSeconds(0.4f);
         gameObject.SetActive(false);
     }
     

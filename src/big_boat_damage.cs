@@ -138,7 +138,7 @@ public class big_boat_damage : MonoBehaviour
 		// together.
 		if (this.hitPoints<=0)
 			return;
-		this.hitPoints = (int)(((float)this.hitPoints - damage));
+		this.hitPoints = (int)(this.hitPoints - damage);
 		if (this.hitPoints>0)
 		{
 		}

@@ -60,7 +60,7 @@ public class cannon_house_damage : MonoBehaviour
 		// Hits at zero or below are ignored, so DelayedDetonate is invoked only once.
 		if (this.hitPoints<=0)
 			return;
-		this.hitPoints = (int)(((float)this.hitPoints - damage));
+		this.hitPoints = (int)(this.hitPoints - damage);
 		if (this.hitPoints>0)
 		{
 		}

@@ -15,7 +15,7 @@ public class click_help_ingame : UnityEngine.MonoBehaviour
 	{
 		if(!this.startedLoad)
 		{
-			yield return new UnityEngine.WaitForSeconds((float)0.4f);
+			yield return new UnityEngine.WaitForSeconds(0.4f);
 			UnityEngine.Application.LoadLevel("help_more");
 			this.startedLoad = true;
 		}

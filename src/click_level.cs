@@ -56,7 +56,7 @@ public class click_level : UnityEngine.MonoBehaviour
 	public virtual IEnumerator Next()
 	{
 		// The half-second delay lets the Enter sound start before the scene is replaced.
-		yield return new UnityEngine.WaitForSeconds((float)0.5f);
+		yield return new UnityEngine.WaitForSeconds(0.5f);
 		UnityEngine.Application.LoadLevel((int)this.Level);
 	}
 }

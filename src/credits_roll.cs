@@ -11,7 +11,7 @@ public class credits_roll : MonoBehaviour
 		// Moves up by creditscroll units per second, independent of frame rate; 0 leaves the
 		// credits still.
 		transform.Translate(
-				Vector3.up * Time.deltaTime * Convert.ToSingle(creditscroll)
+				Vector3.up * Time.deltaTime * creditscroll
 				);
 
 		// Compares the world y position with the screen height in pixels, so this fits only a

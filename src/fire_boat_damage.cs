@@ -110,7 +110,7 @@ public class fire_boat_damage : MonoBehaviour
 		// This guard keeps the dying boat from scheduling a second detonation.
 		if (this.hitPoints<=0)
 			return;
-		this.hitPoints = (int)(((float)this.hitPoints - damage));
+		this.hitPoints = (int)(this.hitPoints - damage);
 		if (this.hitPoints>0)
 		{
 		}

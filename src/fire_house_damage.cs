@@ -52,7 +52,7 @@ public class fire_house_damage : MonoBehaviour
 		// Hits at zero or below are ignored, so only one detonation is queued.
 		if (this.hitPoints<=0)
 			return;
-		this.hitPoints = (int)(((float)this.hitPoints - damage));
+		this.hitPoints = (int)(this.hitPoints - damage);
 		if (this.hitPoints>0)
 		{
 		}

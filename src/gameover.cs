@@ -28,12 +28,12 @@ public class gameover : MonoBehaviour
     
     public virtual void Update()
     {
-        Text text = ((Text) GameObject.Find("lives").GetComponent(typeof(Text)));
-        if (((int) Lives) > 2)
+        Text text = (Text)GameObject.Find("lives").GetComponent(typeof(Text));
+        if (Lives > 2)
         {
             Lives = 2;
         }
-        if (((int) Lives) < 0)
+        if (Lives < 0)
         {
             Lives = 0;
         }
@@ -44,7 +44,7 @@ public class gameover : MonoBehaviour
         {
             audio.PlayOneShot(aSound);
             // A sinking with a life left restarts the level; one at x0 ends the game.
-            if (((int) Lives) > 0)
+            if (Lives > 0)
             {
                 StartCoroutine(RestartLevel());
                 Lives--;
@@ -55,12 +55,12 @@ public class gameover : MonoBehaviour
             }
             hasPlayed = true;
         }
-        text.text = RuntimeServices.op_Addition("x", (int) Lives);
+        text.text = RuntimeServices.op_Addition("x", Lives);
     }
     
     public virtual IEnumerator GameOver()
     {
-        yield return new WaitForSeconds(((int) 4));
+        yield return new WaitForSeconds(4);
         Application.LoadLevel("gameover_screen");
         // This runs after LoadLevel. Setting Lives to 3 is clamped to 2 by the next Update.
         Lives = 3;
@@ -68,7 +68,7 @@ public class gameover : MonoBehaviour
     
     public virtual IEnumerator RestartLevel()
     {
-        yield return new WaitForSeconds(((int) 4));
+        yield return new WaitForSeconds(4);
         // Restart is a float that is truncated to a scene index.
         Application.LoadLevel((int) Restart);
     }

@@ -8,7 +8,7 @@ public class graphics : UnityEngine.MonoBehaviour
 	public float GraphicSettings;
 	public graphics()
 	{
-		this.GraphicSettings = (float)1;
+		this.GraphicSettings = 1;
 	}
 	public virtual void OnClick()
 	{

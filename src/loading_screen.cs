@@ -7,11 +7,11 @@ public class loading_screen : UnityEngine.MonoBehaviour
 	public loading_screen()
 	{
 		// Default target is build index 9 unless it is overridden in the Inspector.
-		this.Level = (float)9;
+		this.Level = 9;
 	}
 	public virtual IEnumerator Start()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)(int)4);
+		yield return new UnityEngine.WaitForSeconds(4);
 		UnityEngine.Application.LoadLevel((int)this.Level);
 	}
 }

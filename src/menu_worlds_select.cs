@@ -45,7 +45,7 @@ public class click_antarctic : UnityEngine.MonoBehaviour
 	public virtual IEnumerator Next()
 	{
 		// The delays differ per world: 2 seconds here, 1.5 for Caribbean.
-		yield return new UnityEngine.WaitForSeconds((float)(int)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Application.LoadLevel("antarctic");
 	}
 }
@@ -89,7 +89,7 @@ public class click_caribbean : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator Next()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)1.5f);
+		yield return new UnityEngine.WaitForSeconds(1.5f);
 		UnityEngine.Application.LoadLevel("caribbean");
 	}
 }
@@ -132,7 +132,7 @@ public class click_egyptia : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator Next()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)(int)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Application.LoadLevel("egyptian");
 	}
 }
@@ -175,7 +175,7 @@ public class click_india : UnityEngine.MonoBehaviour
 	}
 	public virtual IEnumerator Next()
 	{
-		yield return new UnityEngine.WaitForSeconds((float)(int)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		UnityEngine.Application.LoadLevel("indian");
 	}
 }

@@ -34,12 +34,12 @@ public class octopus_boss_damage : MonoBehaviour
 		// The bar width is hitPoints / 10 in integer division, so 1000 points gives a width of 100
 		// and 15 points gives 1.
 		RawImage rawImage = (RawImage)GameObject.Find("healthbar_boss").GetComponent(typeof(RawImage));
-		((Graphic)rawImage).rectTransform.sizeDelta = new Vector2((float)(hitPoints / 10), (float)100);
+		rawImage.rectTransform.sizeDelta = new Vector2(hitPoints / 10, 100);
 		// Below 20 points the width would be 1 or less, so the bar is hidden instead.
 		bool flag = hitPoints < 20;
 		if (flag)
 		{
-			((Behaviour)rawImage).enabled = false;
+			rawImage.enabled = false;
 		}
 	}
 
@@ -51,25 +51,25 @@ public class octopus_boss_damage : MonoBehaviour
 		bool flag = other.tag == "Fire";
 		if (flag)
 		{
-			((Component)collider).gameObject.SendMessage("startFire");
-			((Component)collider).gameObject.SendMessage("ApplyDamage", 2);
-			((Component)collider).gameObject.SendMessage("OnHit");
+			collider.gameObject.SendMessage("startFire");
+			collider.gameObject.SendMessage("ApplyDamage", 2);
+			collider.gameObject.SendMessage("OnHit");
 		}
 		bool flag2 = other.tag == "explosion_mine";
 		if (flag2)
 		{
-			((Component)collider).gameObject.SendMessage("ApplyDamage", 5);
-			((Component)collider).gameObject.SendMessage("OnHit");
+			collider.gameObject.SendMessage("ApplyDamage", 5);
+			collider.gameObject.SendMessage("OnHit");
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag = ((Component)other).tag == "Cannonball";
+		bool flag = other.tag == "Cannonball";
 		if (flag)
 		{
-			((Component)collider).gameObject.SendMessage("ApplyDamage", 10);
-			((Component)collider).gameObject.SendMessage("OnHit");
+			collider.gameObject.SendMessage("ApplyDamage", 10);
+			collider.gameObject.SendMessage("OnHit");
 		}
 	}
 
@@ -80,49 +80,49 @@ public class octopus_boss_damage : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnHit()
 	{
-		Transform Enemy = ((Component)this).gameObject.transform.Find("head");
-		Transform Enemy2 = ((Component)this).gameObject.transform.Find("Box002");
-		Transform Enemy3 = ((Component)this).gameObject.transform.Find("Box003");
-		Transform Enemy4 = ((Component)this).gameObject.transform.Find("Box004");
-		Transform Enemy5 = ((Component)this).gameObject.transform.Find("Box005");
-		Transform Enemy6 = ((Component)this).gameObject.transform.Find("Box006");
-		Transform Enemy7 = ((Component)this).gameObject.transform.Find("Box007");
-		Transform Enemy8 = ((Component)this).gameObject.transform.Find("Sphere001");
-		Transform Enemy9 = ((Component)this).gameObject.transform.Find("Sphere002");
-		((Component)Enemy).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy2).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy3).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy4).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy5).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy6).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy7).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy8).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
-		((Component)Enemy9).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		Transform Enemy = this.gameObject.transform.Find("head");
+		Transform Enemy2 = this.gameObject.transform.Find("Box002");
+		Transform Enemy3 = this.gameObject.transform.Find("Box003");
+		Transform Enemy4 = this.gameObject.transform.Find("Box004");
+		Transform Enemy5 = this.gameObject.transform.Find("Box005");
+		Transform Enemy6 = this.gameObject.transform.Find("Box006");
+		Transform Enemy7 = this.gameObject.transform.Find("Box007");
+		Transform Enemy8 = this.gameObject.transform.Find("Sphere001");
+		Transform Enemy9 = this.gameObject.transform.Find("Sphere002");
+		Enemy.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy2.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy3.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy4.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy5.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy6.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy7.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy8.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
+		Enemy9.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
 		yield return new WaitForSeconds(0.05f);
-		((Component)Enemy).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy2).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy3).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy4).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy5).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy6).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy7).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy8).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
-		((Component)Enemy9).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy2.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy3.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy4.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy5.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy6.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy7.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy8.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		Enemy9.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
 	}
 
 	public virtual void ApplyDamage(float damage)
 	{
 		// Once health reaches zero, further damage is ignored, so detonation is scheduled only
 		// once.
-		bool flag = (float)hitPoints <= 0f;
+		bool flag = hitPoints <= 0f;
 		if (!flag)
 		{
 			// The fractional part of the damage is dropped when the result is cast back to an int.
-			hitPoints = (int)((float)hitPoints - damage);
-			bool flag2 = (float)hitPoints <= 0f;
+			hitPoints = (int)(hitPoints - damage);
+			bool flag2 = hitPoints <= 0f;
 			if (flag2)
 			{
-				ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+				ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 				bool flag3 = particleEmitter;
 				if (flag3)
 				{
@@ -137,7 +137,7 @@ public class octopus_boss_damage : MonoBehaviour
 
 	public virtual void DelayedDetonate()
 	{
-		((Component)this).BroadcastMessage("Detonate");
+		this.BroadcastMessage("Detonate");
 	}
 
 	public virtual System.Collections.IEnumerator Detonate()
@@ -149,22 +149,22 @@ public class octopus_boss_damage : MonoBehaviour
 		{
 			OctopusDestroyed = true;
 		}
-		((Component)this).audio.PlayOneShot(ExplodeSound);
+		this.audio.PlayOneShot(ExplodeSound);
 		if (flag)
 		{
-			UnityEngine.Object.Instantiate(explosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			UnityEngine.Object.Instantiate(explosion, this.transform.position, this.transform.rotation);
 		}
 		// The half-second wait lets the sound and the explosion start before the object is
 		// deactivated.
 		yield return new WaitForSeconds(0.5f);
 		// Looked up before the object is deactivated, since a hidden object's children are not found.
-		ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
-		((Component)this).gameObject.SetActive(false);
+		ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
+		this.gameObject.SetActive(false);
 		bool flag2 = particleEmitter;
 		if (flag2)
 		{
 			particleEmitter.emit = false;
-			((Component)particleEmitter).transform.parent = null;
+			particleEmitter.transform.parent = null;
 		}
 	}
 

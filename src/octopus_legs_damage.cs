@@ -25,18 +25,18 @@ public class octopus_legs_damage : MonoBehaviour
 	public virtual void OnParticleCollision()
 	{
 		Debug.Log("HIT");
-		((Component)collider).gameObject.SendMessage("startFire");
-		((Component)collider).gameObject.SendMessage("ApplyDamage", 2);
-		((Component)collider).gameObject.SendMessage("OnHit");
+		collider.gameObject.SendMessage("startFire");
+		collider.gameObject.SendMessage("ApplyDamage", 2);
+		collider.gameObject.SendMessage("OnHit");
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag = ((Component)other).tag == "Cannonball";
+		bool flag = other.tag == "Cannonball";
 		if (flag)
 		{
-			((Component)collider).gameObject.SendMessage("ApplyDamage", 10);
-			((Component)collider).gameObject.SendMessage("OnHit");
+			collider.gameObject.SendMessage("ApplyDamage", 10);
+			collider.gameObject.SendMessage("OnHit");
 		}
 	}
 
@@ -45,23 +45,23 @@ public class octopus_legs_damage : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnHit()
 	{
-		((Component)this).renderer.materials[0].color = new Color((float)1, (float)1, (float)1, 1f);
+		this.renderer.materials[0].color = new Color(1f, 1f, 1f, 1f);
 		yield return new WaitForSeconds(0.05f);
-		((Component)this).renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
+		this.renderer.materials[0].color = new Color(0.35f, 0.35f, 0.35f, 1f);
 	}
 
 	public virtual void ApplyDamage(float damage)
 	{
 		// Once health reaches zero, further hits are ignored, so the delayed detonation is
 		// scheduled only once.
-		bool flag = (float)hitPoints <= 0f;
+		bool flag = hitPoints <= 0f;
 		if (!flag)
 		{
-			hitPoints = (int)((float)hitPoints - damage);
-			bool flag2 = (float)hitPoints <= 0f;
+			hitPoints = (int)(hitPoints - damage);
+			bool flag2 = hitPoints <= 0f;
 			if (flag2)
 			{
-				ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+				ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 				bool flag3 = particleEmitter;
 				if (flag3)
 				{
@@ -74,7 +74,7 @@ public class octopus_legs_damage : MonoBehaviour
 
 	public virtual void DelayedDetonate()
 	{
-		((Component)this).BroadcastMessage("Detonate");
+		this.BroadcastMessage("Detonate");
 	}
 
 	public virtual System.Collections.IEnumerator Detonate()
@@ -83,19 +83,19 @@ public class octopus_legs_damage : MonoBehaviour
 		// Without an explosion prefab, the tentacle stays active and only its emitter is stopped
 		// and detached. The emitter is looked up first, since a deactivated object's children are
 		// not found.
-		ParticleEmitter particleEmitter = (ParticleEmitter)((Component)this).GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (flag)
 		{
-			((Component)this).audio.PlayOneShot(ExplodeSound);
-			UnityEngine.Object.Instantiate(explosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			this.audio.PlayOneShot(ExplodeSound);
+			UnityEngine.Object.Instantiate(explosion, this.transform.position, this.transform.rotation);
 			yield return new WaitForSeconds(0.5f);
-			((Component)this).gameObject.SetActive(false);
+			this.gameObject.SetActive(false);
 		}
 		bool flag2 = particleEmitter;
 		if (flag2)
 		{
 			particleEmitter.emit = false;
-			((Component)particleEmitter).transform.parent = null;
+			particleEmitter.transform.parent = null;
 		}
 	}
 

@@ -28,7 +28,7 @@ public class open_cannon : UnityEngine.MonoBehaviour
 			this.animation.Play("Open");
 			this.audio.PlayOneShot(this.Open);
 			this.isOpen = true;
-			yield return new UnityEngine.WaitForSeconds((float)0.5f);
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			this.isClosed = false;
 		}
 	}
@@ -39,7 +39,7 @@ public class open_cannon : UnityEngine.MonoBehaviour
 			this.animation.Play("Close");
 			this.audio.PlayOneShot(this.Open);
 			this.isClosed = true;
-			yield return new UnityEngine.WaitForSeconds((float)0.5f);
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			this.isOpen = false;
 		}
 	}

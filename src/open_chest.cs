@@ -22,7 +22,7 @@ public class open_chest : UnityEngine.MonoBehaviour
 			this.isOpen = true;
 			// isClosed changes only after the half-second animation, so an early exit does not
 			// play Close mid-open.
-			yield return new UnityEngine.WaitForSeconds((float)0.5f);
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			this.isClosed = false;
 		}
 	}
@@ -33,7 +33,7 @@ public class open_chest : UnityEngine.MonoBehaviour
 			this.animation.Play("Close");
 			this.audio.PlayOneShot(this.Open);
 			this.isClosed = true;
-			yield return new UnityEngine.WaitForSeconds((float)0.5f);
+			yield return new UnityEngine.WaitForSeconds(0.5f);
 			this.isOpen = false;
 		}
 	}

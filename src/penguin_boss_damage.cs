@@ -80,7 +80,7 @@ public class penguin_boss_damage : MonoBehaviour
 		if (this.hitPoints<=0)
 			return;
 		// Fractional damage is truncated after subtraction, so 1000 - 10.5 becomes 989.
-		this.hitPoints = (int)(((float)this.hitPoints - damage));
+		this.hitPoints = (int)(this.hitPoints - damage);
 		if (this.hitPoints>0)
 		{
 		}

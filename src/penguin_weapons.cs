@@ -39,7 +39,7 @@ public class penguin_weapons : MonoBehaviour
 		// A dead weapon ignores further hits, which keeps DelayedDetonate from being queued twice.
 		if (this.hitPoints<=0)
 			return;
-		this.hitPoints = (int)(((float)this.hitPoints - damage));
+		this.hitPoints = (int)(this.hitPoints - damage);
 		if (this.hitPoints>0)
 		{
 		}

@@ -17,7 +17,7 @@ public class pirate_easteregg : UnityEngine.MonoBehaviour
 			this.animation.Play("Open");
 			this.audio.PlayOneShot(this.Open);
 			this.isOpen = true;
-			yield return new UnityEngine.WaitForSeconds((float)(int)2);
+			yield return new UnityEngine.WaitForSeconds(2);
 			this.animation.Play("Close");
 			this.isClosed = false;
 		}
@@ -27,7 +27,7 @@ public class pirate_easteregg : UnityEngine.MonoBehaviour
 		if(!this.isClosed)
 		{
 			this.isClosed = true;
-			yield return new UnityEngine.WaitForSeconds((float)(int)40);
+			yield return new UnityEngine.WaitForSeconds(40);
 			this.isOpen = false;
 		}
 	}

@@ -78,7 +78,7 @@ public class submarine : MonoBehaviour
             // Children have their own active state, so the loops set each child explicitly. Parts
             // without a loop, such as Cannon_lids_front and the fire and ice objects, leave their
             // children as they are.
-            for (int i = 0; ((int) i) < ((int) SubmarineShip.transform.childCount); i++)
+            for (int i = 0; i < SubmarineShip.transform.childCount; i++)
             {
                 SubmarineShip.transform.GetChild(i).gameObject.SetActive(false);
             }
@@ -86,7 +86,7 @@ public class submarine : MonoBehaviour
             {
                 Anchor.SetActive(true);
             }
-            for (int j = 0; ((int) j) < ((int) Anchor.transform.childCount); j++)
+            for (int j = 0; j < Anchor.transform.childCount; j++)
             {
                 Anchor.transform.GetChild(j).gameObject.SetActive(true);
             }
@@ -102,7 +102,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_lids_left.SetActive(true);
             }
-            for (int k = 0; ((int) k) < ((int) Cannon_lids_left.transform.childCount); k++)
+            for (int k = 0; k < Cannon_lids_left.transform.childCount; k++)
             {
                 Cannon_lids_left.transform.GetChild(k).gameObject.SetActive(true);
             }
@@ -110,7 +110,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_lids_right.SetActive(true);
             }
-            for (int l = 0; ((int) l) < ((int) Cannon_lids_right.transform.childCount); l++)
+            for (int l = 0; l < Cannon_lids_right.transform.childCount; l++)
             {
                 Cannon_lids_right.transform.GetChild(l).gameObject.SetActive(true);
             }
@@ -122,7 +122,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_left.SetActive(true);
             }
-            for (int m = 0; ((int) m) < ((int) Cannon_sides_left.transform.childCount); m++)
+            for (int m = 0; m < Cannon_sides_left.transform.childCount; m++)
             {
                 Cannon_sides_left.transform.GetChild(m).gameObject.SetActive(true);
             }
@@ -130,7 +130,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_right.SetActive(true);
             }
-            for (int n = 0; ((int) n) < ((int) Cannon_sides_right.transform.childCount); n++)
+            for (int n = 0; n < Cannon_sides_right.transform.childCount; n++)
             {
                 Cannon_sides_right.transform.GetChild(n).gameObject.SetActive(true);
             }
@@ -138,7 +138,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_front.SetActive(true);
             }
-            for (int num = 0; ((int) num) < ((int) Cannon_sides_front.transform.childCount); num++)
+            for (int num = 0; num < Cannon_sides_front.transform.childCount; num++)
             {
                 Cannon_sides_front.transform.GetChild(num).gameObject.SetActive(true);
             }
@@ -195,7 +195,7 @@ public class submarine : MonoBehaviour
             {
                 SubmarineShip.SetActive(true);
             }
-            for (int num2 = 0; ((int) num2) < ((int) SubmarineShip.transform.childCount); num2++)
+            for (int num2 = 0; num2 < SubmarineShip.transform.childCount; num2++)
             {
                 SubmarineShip.transform.GetChild(num2).gameObject.SetActive(true);
             }
@@ -203,7 +203,7 @@ public class submarine : MonoBehaviour
             {
                 Anchor.SetActive(false);
             }
-            for (int num3 = 0; ((int) num3) < ((int) Anchor.transform.childCount); num3++)
+            for (int num3 = 0; num3 < Anchor.transform.childCount; num3++)
             {
                 Anchor.transform.GetChild(num3).gameObject.SetActive(false);
             }
@@ -219,7 +219,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_lids_left.SetActive(false);
             }
-            for (int num4 = 0; ((int) num4) < ((int) Cannon_lids_left.transform.childCount); num4++)
+            for (int num4 = 0; num4 < Cannon_lids_left.transform.childCount; num4++)
             {
                 Cannon_lids_left.transform.GetChild(num4).gameObject.SetActive(false);
             }
@@ -227,7 +227,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_lids_right.SetActive(false);
             }
-            for (int num5 = 0; ((int) num5) < ((int) Cannon_lids_right.transform.childCount); num5++)
+            for (int num5 = 0; num5 < Cannon_lids_right.transform.childCount; num5++)
             {
                 Cannon_lids_right.transform.GetChild(num5).gameObject.SetActive(false);
             }
@@ -239,7 +239,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_left.SetActive(false);
             }
-            for (int num6 = 0; ((int) num6) < ((int) Cannon_sides_left.transform.childCount); num6++)
+            for (int num6 = 0; num6 < Cannon_sides_left.transform.childCount; num6++)
             {
                 Cannon_sides_left.transform.GetChild(num6).gameObject.SetActive(false);
             }
@@ -247,7 +247,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_right.SetActive(false);
             }
-            for (int num7 = 0; ((int) num7) < ((int) Cannon_sides_right.transform.childCount); num7++)
+            for (int num7 = 0; num7 < Cannon_sides_right.transform.childCount; num7++)
             {
                 Cannon_sides_right.transform.GetChild(num7).gameObject.SetActive(false);
             }
@@ -255,7 +255,7 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_front.SetActive(false);
             }
-            for (int num8 = 0; ((int) num8) < ((int) Cannon_sides_front.transform.childCount); num8++)
+            for (int num8 = 0; num8 < Cannon_sides_front.transform.childCount; num8++)
             {
                 Cannon_sides_front.transform.GetChild(num8).gameObject.SetActive(false);
             }
@@ -335,11 +335,11 @@ public class submarine : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ResetSubmarine()
     {
-        yield return new WaitForSeconds(((int) 12));
+        yield return new WaitForSeconds(12);
         SubmarineActive = false;
         SubmarineHasStarted = false;
         animation.Play("Reset");
-        yield return new WaitForSeconds(((float) 0.5f));
+        yield return new WaitForSeconds(0.5f);
         animation.Play("Idle");
     }
     

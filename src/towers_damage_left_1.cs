@@ -22,7 +22,7 @@ public class towers_damage_left_1 : MonoBehaviour
     
     void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Cannonball"))
+        if (other.tag == "Cannonball")
         {
             // The messages go to this tower's own object, not to the cannonball.
             collider.gameObject.SendMessage("ApplyDamage", 10);
@@ -41,14 +41,14 @@ public class towers_damage_left_1 : MonoBehaviour
     
     void ApplyDamage(float damage)
     {
-        if ((hitPoints > 0))
+        if (hitPoints > 0)
         {
             // The cast truncates toward zero, so 100 - 2.5 gives 97.
             hitPoints = (int)(hitPoints - damage);
-            if ((hitPoints <= 0))
+            if (hitPoints <= 0)
             {
                 // Enable the emitter
-                var emitter = (ParticleEmitter)(GetComponentInChildren(typeof(ParticleEmitter)));
+                var emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
                 if (emitter)
                     emitter.emit = true;
                 // Start the delayed detonation
@@ -78,11 +78,11 @@ public class towers_damage_left_1 : MonoBehaviour
             // The object survives until the end of the frame, so the replacement can still use its
             // position and rotation.
             Destroy(gameObject);
-            var dead = ((Rigidbody)(Instantiate(deadReplacement, transform.position, transform.rotation)));
+            var dead = (Rigidbody)Instantiate(deadReplacement, transform.position, transform.rotation);
             dead.transform.Rotate(-90,0, 0);
         }
         // Stop and unparent the emitter
-        var emitter = (ParticleEmitter)(GetComponentInChildren(typeof(ParticleEmitter)));
+        var emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
         if (emitter)
         {
             emitter.emit = false;

@@ -22,7 +22,7 @@ public class towers_damage_right : MonoBehaviour
     
     void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Cannonball"))
+        if (other.tag == "Cannonball")
         {
             // Damage and flash both target this tower's own object.
             collider.gameObject.SendMessage("ApplyDamage", 10);
@@ -42,13 +42,13 @@ public class towers_damage_right : MonoBehaviour
     {
         // Once hitPoints is at or below 0, further hits change nothing, so only one detonation is
         // scheduled.
-        if ((hitPoints > 0))
+        if (hitPoints > 0)
         {
             hitPoints = (int)(hitPoints - damage);
-            if ((hitPoints <= 0))
+            if (hitPoints <= 0)
             {
                 // Enable the emitter
-                var emitter = (ParticleEmitter)(GetComponentInChildren(typeof(ParticleEmitter)));
+                var emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
                 if (emitter)
                     emitter.emit = true;
                 // Start the delayed detonation
@@ -79,11 +79,11 @@ public class towers_damage_right : MonoBehaviour
             // Destruction is deferred to the end of the frame, so transform stays usable for the
             // lines below.
             Destroy(gameObject);
-            var dead = ((Rigidbody)(Instantiate(deadReplacement, transform.position, transform.rotation)));
+            var dead = (Rigidbody)Instantiate(deadReplacement, transform.position, transform.rotation);
             dead.transform.Rotate(-90,0, 0);
         }
         // Stop and unparent the emitter
-        var emitter = (ParticleEmitter)(GetComponentInChildren(typeof(ParticleEmitter)));
+        var emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
         if (emitter)
         {
             emitter.emit = false;

@@ -22,7 +22,7 @@ public class towers_damage_right_1 : MonoBehaviour
     
     void OnTriggerEnter(Collider other)
     {
-        if ((other.tag == "Cannonball"))
+        if (other.tag == "Cannonball")
         {
             // These messages are delivered to this tower's own object.
             collider.gameObject.SendMessage("ApplyDamage", 10);
@@ -40,14 +40,14 @@ public class towers_damage_right_1 : MonoBehaviour
     
     void ApplyDamage(float damage)
     {
-        if ((hitPoints > 0))
+        if (hitPoints > 0)
         {
             // The fractional part is dropped, so 100 - 2.5 becomes 97.
             hitPoints = (int)(hitPoints - damage);
-            if ((hitPoints <= 0))
+            if (hitPoints <= 0)
             {
                 // Enable the emitter
-                var emitter = (ParticleEmitter)(GetComponentInChildren(typeof(ParticleEmitter)));
+                var emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
                 if (emitter)
                     emitter.emit = true;
                 // Start the delayed detonation
@@ -78,11 +78,11 @@ public class towers_damage_right_1 : MonoBehaviour
             // The object remains until the end of the frame, so the replacement can copy its
             // transform.
             Destroy(gameObject);
-            var dead = ((Rigidbody)(Instantiate(deadReplacement, transform.position, transform.rotation)));
+            var dead = (Rigidbody)Instantiate(deadReplacement, transform.position, transform.rotation);
             dead.transform.Rotate(-90,0, 0);
         }
         // Stop and unparent the emitter
-        var emitter = (ParticleEmitter)(GetComponentInChildren(typeof(ParticleEmitter)));
+        var emitter = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
         if (emitter)
         {
             emitter.emit = false;

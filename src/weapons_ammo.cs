@@ -156,13 +156,13 @@ public class weapons_ammo : MonoBehaviour
     /// </summary>
     public virtual void setRed()
     {
-        Text ammoText = ((Text) GameObject.Find("Ammo").GetComponent(typeof(Text)));
+        Text ammoText = (Text)GameObject.Find("Ammo").GetComponent(typeof(Text));
         ammoText.color = Color.red;
     }
     
     public virtual void setYellow()
     {
-        Text ammoText = ((Text) GameObject.Find("Ammo").GetComponent(typeof(Text)));
+        Text ammoText = (Text)GameObject.Find("Ammo").GetComponent(typeof(Text));
         ammoText.color = Color.yellow;
     }
     
@@ -172,13 +172,13 @@ public class weapons_ammo : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool rocketPowerup = global::powerups_weapons.RocketPowerup;
-        bool firePowerup = global::powerups_weapons.FirePowerup;
-        bool icePowerup = global::powerups_weapons.IcePowerup;
-        bool minePowerup = global::powerups_weapons.MinePowerup;
-        bool laserPowerup = global::powerups_weapons.LaserPowerup;
-        bool stunPowerup = global::powerups_weapons.StunPowerup;
-        bool thunPowerup = global::powerups_weapons.ThunPowerup;
+        bool rocketPowerup = powerups_weapons.RocketPowerup;
+        bool firePowerup = powerups_weapons.FirePowerup;
+        bool icePowerup = powerups_weapons.IcePowerup;
+        bool minePowerup = powerups_weapons.MinePowerup;
+        bool laserPowerup = powerups_weapons.LaserPowerup;
+        bool stunPowerup = powerups_weapons.StunPowerup;
+        bool thunPowerup = powerups_weapons.ThunPowerup;
         RawImage rocketIconOff;
         RawImage rocketIconOn;
         RawImage fireIconOff;
@@ -190,13 +190,13 @@ public class weapons_ammo : MonoBehaviour
         // is copied.
         if (!rocketPowerup)
         {
-            rocketIconOff = ((RawImage) GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage)));
+            rocketIconOff = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
             rocketIconOff.enabled = false;
             RocketOn = false;
         }
         else
         {
-            rocketIconOn = ((RawImage) GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage)));
+            rocketIconOn = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
             rocketIconOn.enabled = true;
             RocketOn = true;
         }
@@ -216,139 +216,139 @@ public class weapons_ammo : MonoBehaviour
         RawImage thunderIcon = null;
         if (!firePowerup)
         {
-            fireIconOff = ((RawImage) GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage)));
+            fireIconOff = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
             fireIconOff.enabled = false;
             FireOn = false;
         }
         else
         {
-            fireIconOn = ((RawImage) GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage)));
+            fireIconOn = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
             fireIconOn.enabled = true;
             FireOn = true;
         }
         if (!icePowerup)
         {
-            iceIconOff = ((RawImage) GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage)));
+            iceIconOff = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
             iceIconOff.enabled = false;
             IceOn = false;
         }
         else
         {
-            iceIconOn = ((RawImage) GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage)));
+            iceIconOn = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
             iceIconOn.enabled = true;
             IceOn = true;
         }
         if (!minePowerup)
         {
-            mineIconOff = ((RawImage) GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage)));
+            mineIconOff = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
             mineIconOff.enabled = false;
             MineOn = false;
         }
         else
         {
-            mineIconOn = ((RawImage) GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage)));
+            mineIconOn = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
             mineIconOn.enabled = true;
             MineOn = true;
         }
         if (!laserPowerup)
         {
-            laserIconOff = ((RawImage) GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage)));
+            laserIconOff = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
             laserIconOff.enabled = false;
             LaserOn = false;
         }
         else
         {
-            laserIconOn = ((RawImage) GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage)));
+            laserIconOn = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
             laserIconOn.enabled = true;
             LaserOn = true;
         }
         if (!stunPowerup)
         {
-            stunIconOff = ((RawImage) GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage)));
+            stunIconOff = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
             stunIconOff.enabled = false;
             StunOn = false;
         }
         else
         {
-            stunIconOn = ((RawImage) GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage)));
+            stunIconOn = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
             stunIconOn.enabled = true;
             StunOn = true;
         }
         if (!thunPowerup)
         {
-            thunderIconOff = ((RawImage) GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage)));
+            thunderIconOff = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
             thunderIconOff.enabled = false;
             ThunOn = false;
         }
         else
         {
-            thunderIconOn = ((RawImage) GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage)));
+            thunderIconOn = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
             thunderIconOn.enabled = true;
             ThunOn = true;
         }
         // Each fired flag that is true costs ammo on every frame it stays true, not once per shot.
-        isCanFront = global::Cannonball_front.CanFrontFired;
-        isCanSidesLeft = global::Cannonball_left.CanLeftFired;
-        isCanSidesRight = global::Cannonball_right.CanRightFired;
-        isRocketFired = global::shoot_rocket.RocketFired;
-        isFireFront = global::shoot_fire_front.IsFiredFront;
-        isFireLeft = global::shoot_fire_left.IsFiredLeft;
-        isFireRight = global::shoot_fire_right.IsFiredRight;
-        isIceFront = global::shoot_ice_front.IsFiredFront;
-        isIceLeft = global::shoot_ice_left.IsFiredLeft;
-        isIceRight = global::shoot_ice_right.IsFiredRight;
-        isMineFired = global::drop_mine.MineFired;
-        isLaserFired = global::lasergun.LaserFired;
+        isCanFront = Cannonball_front.CanFrontFired;
+        isCanSidesLeft = Cannonball_left.CanLeftFired;
+        isCanSidesRight = Cannonball_right.CanRightFired;
+        isRocketFired = shoot_rocket.RocketFired;
+        isFireFront = shoot_fire_front.IsFiredFront;
+        isFireLeft = shoot_fire_left.IsFiredLeft;
+        isFireRight = shoot_fire_right.IsFiredRight;
+        isIceFront = shoot_ice_front.IsFiredFront;
+        isIceLeft = shoot_ice_left.IsFiredLeft;
+        isIceRight = shoot_ice_right.IsFiredRight;
+        isMineFired = drop_mine.MineFired;
+        isLaserFired = lasergun.LaserFired;
         // The weapon index is stored as a float, and the checks below compare it to whole numbers.
-        Weapon = ((float) global::SwitchWeapons.changeWeapons);
-        Text text = ((Text) GameObject.Find("Ammo").GetComponent(typeof(Text)));
-        RawImage cannonIcon = ((RawImage) GameObject.Find("Weapons_cannon_single").GetComponent(typeof(RawImage)));
-        rocketIcon = ((RawImage) GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage)));
-        fireIcon = ((RawImage) GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage)));
-        iceIcon = ((RawImage) GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage)));
-        mineIcon = ((RawImage) GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage)));
-        laserIcon = ((RawImage) GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage)));
-        stunIcon = ((RawImage) GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage)));
-        thunderIcon = ((RawImage) GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage)));
-        RawImage ammoBar = ((RawImage) GameObject.Find("bar_ammo").GetComponent(typeof(RawImage)));
+        Weapon = SwitchWeapons.changeWeapons;
+        Text text = (Text)GameObject.Find("Ammo").GetComponent(typeof(Text));
+        RawImage cannonIcon = (RawImage)GameObject.Find("Weapons_cannon_single").GetComponent(typeof(RawImage));
+        rocketIcon = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
+        fireIcon = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
+        iceIcon = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
+        mineIcon = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
+        laserIcon = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
+        stunIcon = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
+        thunderIcon = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
+        RawImage ammoBar = (RawImage)GameObject.Find("bar_ammo").GetComponent(typeof(RawImage));
         // Bar width is computed before this frame's deductions, so it shows the previous frame's
         // count. Each formula maps the cap to about 100 px. For example, 800/8 = 100. Integer
         // division truncates first, so 150/8 gives 18.
         if (Weapon == 2.0)
         {
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (CanAmmo / 8)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(CanAmmo / 8, 100);
         }
         if (Weapon == 3.0)
         {
             // The rocket cap of 50 times 2 gives 100.
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (RocketAmmo * 2)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(RocketAmmo * 2, 100);
         }
         if (Weapon == 4.0)
         {
             // The fire cap of 600/6 gives 100.
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (FireAmmo / 6)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(FireAmmo / 6, 100);
         }
         if (Weapon == 5.0)
         {
             // The ice cap of 400/4 gives 100.
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (IceAmmo / 4)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(IceAmmo / 4, 100);
         }
         if (Weapon == 6.0)
         {
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (MineAmmo * 5)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(MineAmmo * 5, 100);
         }
         if (Weapon == 7.0)
         {
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (LaserAmmo / 5)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(LaserAmmo / 5, 100);
         }
         if (Weapon == 8.0)
         {
             // The stun width is the raw count, so the cap of 70 gives 70 px.
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) StunAmmo), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(StunAmmo, 100);
         }
         if (Weapon == 9.0)
         {
-            ammoBar.rectTransform.sizeDelta = new Vector2(((float) (ThunAmmo * 5)), (float) 100);
+            ammoBar.rectTransform.sizeDelta = new Vector2(ThunAmmo * 5, 100);
         }
         if (isCanFront)
         {
@@ -590,7 +590,7 @@ public class weapons_ammo : MonoBehaviour
         {
             SetAmmo = true;
             CanAmmo = 1;
-            yield return new WaitForSeconds(((float) 4));
+            yield return new WaitForSeconds(4);
             SetAmmo = false;
         }
     }
