@@ -5,9 +5,8 @@ using UnityEngine;
 [Serializable]
 public class ThunderDelay : MonoBehaviour {
     public IEnumerator Start() {
-        bool playingB = true;
         // Waits distance over speed of sound; 680.58 units away waits 2 seconds.
-        if (delaySound == playingB) yield return new WaitForSeconds(
+        if (delaySound) yield return new WaitForSeconds(
             Vector3.Distance(
                 GameObject.FindWithTag("MainCamera").transform.position,
                 this.transform.position

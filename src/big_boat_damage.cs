@@ -139,10 +139,7 @@ public class big_boat_damage : MonoBehaviour
 		if (this.hitPoints<=0)
 			return;
 		this.hitPoints = (int)(this.hitPoints - damage);
-		if (this.hitPoints>0)
-		{
-		}
-		else
+		if (this.hitPoints<=0)
 		{
 			ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 			if (emitter)

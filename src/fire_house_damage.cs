@@ -53,10 +53,7 @@ public class fire_house_damage : MonoBehaviour
 		if (this.hitPoints<=0)
 			return;
 		this.hitPoints = (int)(this.hitPoints - damage);
-		if (this.hitPoints>0)
-		{
-		}
-		else
+		if (this.hitPoints<=0)
 		{
 			ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 			if (emitter)
@@ -85,7 +82,7 @@ public class fire_house_damage : MonoBehaviour
 			// Destroy is deferred to the end of the frame, so transform is still valid for the
 			// wreck spawn and the emitter lookup below.
 			UnityEngine.Object.Destroy(this.gameObject);
-			var dead = (Rigidbody)UnityEngine.Object.Instantiate(this.deadReplacement, this.transform.position, this.transform.rotation);
+			UnityEngine.Object.Instantiate(this.deadReplacement, this.transform.position, this.transform.rotation);
 		}
 		//detach children
 		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));

@@ -82,14 +82,12 @@ public partial class load_map_menu : MonoBehaviour
 	
 	public void Start()
 	{
-		// Film compared with true: when set, frames change every 1/24 second, 0.041666668.
-		bool ConditionOne = true;
-		
 		PauseOff();
 		
 		Time.timeScale = 1;
 		
-		if(Film == ConditionOne)
+		// When Film is set, frames change every 1/24 second, 0.041666668.
+		if(Film)
 			PictureRateInSeconds = 0.041666668f;
 		
 		// Frames are added in the order Resources.LoadAll returns them; counter goes no higher

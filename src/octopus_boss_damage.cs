@@ -36,8 +36,7 @@ public class octopus_boss_damage : MonoBehaviour
 		RawImage rawImage = (RawImage)GameObject.Find("healthbar_boss").GetComponent(typeof(RawImage));
 		rawImage.rectTransform.sizeDelta = new Vector2(hitPoints / 10, 100);
 		// Below 20 points the width would be 1 or less, so the bar is hidden instead.
-		bool flag = hitPoints < 20;
-		if (flag)
+		if (hitPoints < 20)
 		{
 			rawImage.enabled = false;
 		}
@@ -48,15 +47,13 @@ public class octopus_boss_damage : MonoBehaviour
 		Debug.Log("HIT");
 		// Fire does 2 damage and also starts a fire, mine blasts do 5, and cannonballs do 10.
 		// Every hit also triggers the flash.
-		bool flag = other.tag == "Fire";
-		if (flag)
+		if (other.tag == "Fire")
 		{
 			collider.gameObject.SendMessage("startFire");
 			collider.gameObject.SendMessage("ApplyDamage", 2);
 			collider.gameObject.SendMessage("OnHit");
 		}
-		bool flag2 = other.tag == "explosion_mine";
-		if (flag2)
+		if (other.tag == "explosion_mine")
 		{
 			collider.gameObject.SendMessage("ApplyDamage", 5);
 			collider.gameObject.SendMessage("OnHit");
@@ -65,8 +62,7 @@ public class octopus_boss_damage : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag = other.tag == "Cannonball";
-		if (flag)
+		if (other.tag == "Cannonball")
 		{
 			collider.gameObject.SendMessage("ApplyDamage", 10);
 			collider.gameObject.SendMessage("OnHit");
@@ -114,17 +110,14 @@ public class octopus_boss_damage : MonoBehaviour
 	{
 		// Once health reaches zero, further damage is ignored, so detonation is scheduled only
 		// once.
-		bool flag = hitPoints <= 0f;
-		if (!flag)
+		if (hitPoints > 0)
 		{
 			// The fractional part of the damage is dropped when the result is cast back to an int.
 			hitPoints = (int)(hitPoints - damage);
-			bool flag2 = hitPoints <= 0f;
-			if (flag2)
+			if (hitPoints <= 0)
 			{
 				ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
-				bool flag3 = particleEmitter;
-				if (flag3)
+				if (particleEmitter)
 				{
 					particleEmitter.emit = true;
 				}
@@ -144,13 +137,12 @@ public class octopus_boss_damage : MonoBehaviour
 	{
 		// The defeat flag is set only when an explosion prefab is assigned. The sound still plays
 		// without one.
-		bool flag = explosion;
-		if (flag)
+		if (explosion)
 		{
 			OctopusDestroyed = true;
 		}
 		this.audio.PlayOneShot(ExplodeSound);
-		if (flag)
+		if (explosion)
 		{
 			UnityEngine.Object.Instantiate(explosion, this.transform.position, this.transform.rotation);
 		}
@@ -160,8 +152,7 @@ public class octopus_boss_damage : MonoBehaviour
 		// Looked up before the object is deactivated, since a hidden object's children are not found.
 		ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		this.gameObject.SetActive(false);
-		bool flag2 = particleEmitter;
-		if (flag2)
+		if (particleEmitter)
 		{
 			particleEmitter.emit = false;
 			particleEmitter.transform.parent = null;

@@ -32,8 +32,7 @@ public class octopus_legs_damage : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag = other.tag == "Cannonball";
-		if (flag)
+		if (other.tag == "Cannonball")
 		{
 			collider.gameObject.SendMessage("ApplyDamage", 10);
 			collider.gameObject.SendMessage("OnHit");
@@ -54,16 +53,13 @@ public class octopus_legs_damage : MonoBehaviour
 	{
 		// Once health reaches zero, further hits are ignored, so the delayed detonation is
 		// scheduled only once.
-		bool flag = hitPoints <= 0f;
-		if (!flag)
+		if (hitPoints > 0)
 		{
 			hitPoints = (int)(hitPoints - damage);
-			bool flag2 = hitPoints <= 0f;
-			if (flag2)
+			if (hitPoints <= 0)
 			{
 				ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
-				bool flag3 = particleEmitter;
-				if (flag3)
+				if (particleEmitter)
 				{
 					particleEmitter.emit = true;
 				}
@@ -79,20 +75,18 @@ public class octopus_legs_damage : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Detonate()
 	{
-		bool flag = explosion;
 		// Without an explosion prefab, the tentacle stays active and only its emitter is stopped
 		// and detached. The emitter is looked up first, since a deactivated object's children are
 		// not found.
 		ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
-		if (flag)
+		if (explosion)
 		{
 			this.audio.PlayOneShot(ExplodeSound);
 			UnityEngine.Object.Instantiate(explosion, this.transform.position, this.transform.rotation);
 			yield return new WaitForSeconds(0.5f);
 			this.gameObject.SetActive(false);
 		}
-		bool flag2 = particleEmitter;
-		if (flag2)
+		if (particleEmitter)
 		{
 			particleEmitter.emit = false;
 			particleEmitter.transform.parent = null;

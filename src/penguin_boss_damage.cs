@@ -81,10 +81,7 @@ public class penguin_boss_damage : MonoBehaviour
 			return;
 		// Fractional damage is truncated after subtraction, so 1000 - 10.5 becomes 989.
 		this.hitPoints = (int)(this.hitPoints - damage);
-		if (this.hitPoints>0)
-		{
-		}
-		else
+		if (this.hitPoints<=0)
 		{
 			ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 			if (emitter)

@@ -172,117 +172,89 @@ public class weapons_ammo : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool rocketPowerup = powerups_weapons.RocketPowerup;
-        bool firePowerup = powerups_weapons.FirePowerup;
-        bool icePowerup = powerups_weapons.IcePowerup;
-        bool minePowerup = powerups_weapons.MinePowerup;
-        bool laserPowerup = powerups_weapons.LaserPowerup;
-        bool stunPowerup = powerups_weapons.StunPowerup;
-        bool thunPowerup = powerups_weapons.ThunPowerup;
-        RawImage rocketIconOff;
-        RawImage rocketIconOn;
-        RawImage fireIconOff;
-        RawImage iceIconOff;
-        RawImage mineIconOff;
-        RawImage laserIconOff;
-        RawImage stunIconOff;
         // Each unlock icon is shown or hidden to match its powerup flag, and the matching On flag
         // is copied.
-        if (!rocketPowerup)
+        if (!powerups_weapons.RocketPowerup)
         {
-            rocketIconOff = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
+            RawImage rocketIconOff = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
             rocketIconOff.enabled = false;
             RocketOn = false;
         }
         else
         {
-            rocketIconOn = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
+            RawImage rocketIconOn = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
             rocketIconOn.enabled = true;
             RocketOn = true;
         }
-        RawImage fireIconOn = null;
-        RawImage iceIconOn = null;
-        RawImage mineIconOn = null;
-        RawImage laserIconOn = null;
-        RawImage stunIconOn = null;
-        RawImage thunderIconOn = null;
-        RawImage thunderIconOff = null;
-        RawImage rocketIcon = null;
-        RawImage fireIcon = null;
-        RawImage iceIcon = null;
-        RawImage mineIcon = null;
-        RawImage laserIcon = null;
-        RawImage stunIcon = null;
-        RawImage thunderIcon = null;
-        if (!firePowerup)
+        if (!powerups_weapons.FirePowerup)
         {
-            fireIconOff = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
+            RawImage fireIconOff = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
             fireIconOff.enabled = false;
             FireOn = false;
         }
         else
         {
-            fireIconOn = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
+            RawImage fireIconOn = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
             fireIconOn.enabled = true;
             FireOn = true;
         }
-        if (!icePowerup)
+        if (!powerups_weapons.IcePowerup)
         {
-            iceIconOff = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
+            RawImage iceIconOff = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
             iceIconOff.enabled = false;
             IceOn = false;
         }
         else
         {
-            iceIconOn = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
+            RawImage iceIconOn = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
             iceIconOn.enabled = true;
             IceOn = true;
         }
-        if (!minePowerup)
+        if (!powerups_weapons.MinePowerup)
         {
-            mineIconOff = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
+            RawImage mineIconOff = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
             mineIconOff.enabled = false;
             MineOn = false;
         }
         else
         {
-            mineIconOn = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
+            RawImage mineIconOn = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
             mineIconOn.enabled = true;
             MineOn = true;
         }
-        if (!laserPowerup)
+        if (!powerups_weapons.LaserPowerup)
         {
-            laserIconOff = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
+            RawImage laserIconOff = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
             laserIconOff.enabled = false;
             LaserOn = false;
         }
         else
         {
-            laserIconOn = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
+            RawImage laserIconOn = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
             laserIconOn.enabled = true;
             LaserOn = true;
         }
-        if (!stunPowerup)
+        if (!powerups_weapons.StunPowerup)
         {
-            stunIconOff = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
+            RawImage stunIconOff = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
             stunIconOff.enabled = false;
             StunOn = false;
         }
         else
         {
-            stunIconOn = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
+            RawImage stunIconOn = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
             stunIconOn.enabled = true;
             StunOn = true;
         }
-        if (!thunPowerup)
+        if (!powerups_weapons.ThunPowerup)
         {
-            thunderIconOff = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
+            RawImage thunderIconOff = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
             thunderIconOff.enabled = false;
             ThunOn = false;
         }
         else
         {
-            thunderIconOn = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
+            RawImage thunderIconOn = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
             thunderIconOn.enabled = true;
             ThunOn = true;
         }
@@ -303,13 +275,13 @@ public class weapons_ammo : MonoBehaviour
         Weapon = SwitchWeapons.changeWeapons;
         Text text = (Text)GameObject.Find("Ammo").GetComponent(typeof(Text));
         RawImage cannonIcon = (RawImage)GameObject.Find("Weapons_cannon_single").GetComponent(typeof(RawImage));
-        rocketIcon = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
-        fireIcon = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
-        iceIcon = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
-        mineIcon = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
-        laserIcon = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
-        stunIcon = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
-        thunderIcon = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
+        RawImage rocketIcon = (RawImage)GameObject.Find("Weapons_rocket").GetComponent(typeof(RawImage));
+        RawImage fireIcon = (RawImage)GameObject.Find("Weapons_fire").GetComponent(typeof(RawImage));
+        RawImage iceIcon = (RawImage)GameObject.Find("Weapons_ice").GetComponent(typeof(RawImage));
+        RawImage mineIcon = (RawImage)GameObject.Find("Weapons_mine").GetComponent(typeof(RawImage));
+        RawImage laserIcon = (RawImage)GameObject.Find("Weapons_oil").GetComponent(typeof(RawImage));
+        RawImage stunIcon = (RawImage)GameObject.Find("Weapons_electricball").GetComponent(typeof(RawImage));
+        RawImage thunderIcon = (RawImage)GameObject.Find("Weapons_thunder").GetComponent(typeof(RawImage));
         RawImage ammoBar = (RawImage)GameObject.Find("bar_ammo").GetComponent(typeof(RawImage));
         // Bar width is computed before this frame's deductions, so it shows the previous frame's
         // count. Each formula maps the cap to about 100 px. For example, 800/8 = 100. Integer
