@@ -3,9 +3,6 @@ using System.Collections;
 [System.Serializable]
 public class click_menu_cannons : UnityEngine.MonoBehaviour
 {
-	static click_menu_cannons()
-	{
-	}
 	public UnityEngine.AudioClip Fire;
 	public float MenuPage;
 	public UnityEngine.GameObject Explosion;
@@ -23,9 +20,6 @@ public class click_menu_cannons : UnityEngine.MonoBehaviour
 	private bool startedLoad;
 	[System.NonSerialized]
 	public static bool CanMiddleFired_help;
-	public click_menu_cannons()
-	{
-	}
 	public virtual void OnMouseDown()
 	{
 		// Clicks are ignored while the quit prompt is open.
@@ -66,9 +60,6 @@ public class click_menu_cannons : UnityEngine.MonoBehaviour
 public class enable_menu_music : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GameObject MenuMusic;
-	public enable_menu_music()
-	{
-	}
 	public virtual void Start()
 	{
 		this.MenuMusic.SetActive(true);
@@ -77,15 +68,9 @@ public class enable_menu_music : UnityEngine.MonoBehaviour
 [System.Serializable]
 public class exit_game : UnityEngine.MonoBehaviour
 {
-	static exit_game()
-	{
-	}
 	[System.NonSerialized]
 	public static bool QuitMenu;
 	public bool Nope;
-	public exit_game()
-	{
-	}
 	public virtual void OnMouseDown()
 	{
 		exit_game.QuitMenu = true;
@@ -131,14 +116,8 @@ public class exit_game : UnityEngine.MonoBehaviour
 [System.Serializable]
 public class exit_game_no : UnityEngine.MonoBehaviour
 {
-	static exit_game_no()
-	{
-	}
 	[System.NonSerialized]
 	public static bool NoExit;
-	public exit_game_no()
-	{
-	}
 	public virtual void Start()
 	{
 		// NoExit is static and outlives the scene, so it is cleared on load.
@@ -165,9 +144,6 @@ public class exit_game_yes : UnityEngine.MonoBehaviour
 	 *  is clicked.
 	 */
 	public UnityEngine.AudioClip Quit;
-	public exit_game_yes()
-	{
-	}
 	public virtual void OnClick()
 	{
 		if(!this.Clicked)

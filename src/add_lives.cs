@@ -13,10 +13,6 @@ public class add_lives : MonoBehaviour
     
     private bool TakeLives;
     
-    public add_lives()
-    {
-    }
-    
     public virtual void OnTriggerEnter(Collider other)
     {
         // The TakeLives latch stops repeat grants during the 0.4 s before the object is

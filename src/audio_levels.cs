@@ -3,9 +3,6 @@ using System;
 public class audio_levels : UnityEngine.MonoBehaviour
 {
 	public bool AudioPositive;
-	public audio_levels()
-	{
-	}
 	public virtual void OnClick()
 	{
 		if(this.AudioPositive)

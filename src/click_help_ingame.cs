@@ -4,9 +4,6 @@ using System.Collections;
 public class click_help_ingame : UnityEngine.MonoBehaviour
 {
 	private bool startedLoad;
-	public click_help_ingame()
-	{
-	}
 	/// <summary>
 	/// As a coroutine, a second click during the 0.4 second wait passes the check, because the flag
 	/// is set only after the load call.

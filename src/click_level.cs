@@ -18,9 +18,6 @@ public class click_level : UnityEngine.MonoBehaviour
 	 *  level.
 	 */
 	public UnityEngine.AudioClip Enter;
-	public click_level()
-	{
-	}
 	public virtual void Start()
 	{
 		// Progress is read once here, so a change to save_everything.WorldNumber after Start is

@@ -4,7 +4,6 @@ using UI = UnityEngine.UI;
 [System.Serializable]
 public class compass_rotation : MonoBehaviour
 {
-	public compass_rotation(){}
 	
 
 	public void Update()

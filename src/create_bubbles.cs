@@ -12,10 +12,6 @@ public class create_bubbles : MonoBehaviour
     
     public Material material;
     
-    public create_bubbles()
-    {
-    }
-    
     public virtual void Update()
     {
         // This is also true if Sink never started, so bubbles can appear on the first frame.

@@ -22,10 +22,6 @@ public class gameover : MonoBehaviour
     
     public bool hasPlayed;
     
-    public gameover()
-    {
-    }
-    
     public virtual void Update()
     {
         Text text = (Text)GameObject.Find("lives").GetComponent(typeof(Text));

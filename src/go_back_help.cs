@@ -3,9 +3,6 @@ using System;
 public class go_back_help : UnityEngine.MonoBehaviour
 {
 	private bool startedLoad;
-	public go_back_help()
-	{
-	}
 	public virtual void OnMouseDown()
 	{
 		// Guards against repeated load requests.

@@ -3,9 +3,6 @@ using System;
 public class go_back_levels : UnityEngine.MonoBehaviour
 {
 	private bool startedLoad;
-	public go_back_levels()
-	{
-	}
 	public virtual void OnMouseDown()
 	{
 		// Guards against a second load request from repeated clicks.

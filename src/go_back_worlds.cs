@@ -7,9 +7,6 @@ public class go_back_worlds : UnityEngine.MonoBehaviour
 	/// Build index of the scene to load. It is truncated to int.
 	/// </summary>
 	public float Scene;
-	public go_back_worlds()
-	{
-	}
 	public virtual void OnMouseDown()
 	{
 		if(!this.startedLoad)

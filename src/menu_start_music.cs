@@ -12,9 +12,6 @@ public class menu_start_music : UnityEngine.MonoBehaviour
 	{
 		this.Loop = true;
 	}
-	static menu_start_music()
-	{
-	}
 	public virtual void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);

@@ -100,9 +100,6 @@ public class click_egyptia : UnityEngine.MonoBehaviour
 	/** Sound played when you got to a world */
 	public UnityEngine.AudioClip Enter;
 	public bool Egyptia_on;
-	public click_egyptia()
-	{
-	}
 	public virtual void Start()
 	{
 		UnityEngine.UI.RawImage screen = (UnityEngine.UI.RawImage)UnityEngine.GameObject.Find("Egyptia").GetComponent(typeof(UnityEngine.UI.RawImage));
@@ -143,9 +140,6 @@ public class click_india : UnityEngine.MonoBehaviour
 	/** Sound played when you got to a world */
 	public UnityEngine.AudioClip Enter;
 	public bool Indian_on;
-	public click_india()
-	{
-	}
 	public virtual void Start()
 	{
 		UnityEngine.UI.RawImage screen = (UnityEngine.UI.RawImage)UnityEngine.GameObject.Find("Indian").GetComponent(typeof(UnityEngine.UI.RawImage));

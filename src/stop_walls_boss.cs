@@ -4,7 +4,6 @@ using UnityEngine;
 public class stop_walls_boss : MonoBehaviour
 {
 	public bool PenguinBoss;
-	public stop_walls_boss(){}
 	
 
 	public void Update()

@@ -58,15 +58,6 @@ public class submarine : MonoBehaviour
     
     public bool SubmarineHasStarted;
     
-    public submarine()
-    {
-    }
-    
-    static submarine()
-    {
-        submarine.SubmarineActive = false;
-    }
-    
     public virtual void Update()
     {
         // While inactive, this branch runs every frame and keeps the boat parts enabled and the

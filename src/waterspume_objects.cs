@@ -6,9 +6,6 @@ using System;
 [Serializable]
 public class waterspume_objects : MonoBehaviour
 {
-    public waterspume_objects()
-    {
-    }
     
     public virtual void Start()
     {

@@ -131,25 +131,6 @@ public class weapons_ammo : MonoBehaviour
         ThunAmmo = 30;
     }
     
-    static weapons_ammo()
-    {
-        weapons_ammo.CanOut = false;
-        weapons_ammo.RocketOut = false;
-        weapons_ammo.FireOut = false;
-        weapons_ammo.IceOut = false;
-        weapons_ammo.MineOut = false;
-        weapons_ammo.LaserOut = false;
-        weapons_ammo.StunOut = false;
-        weapons_ammo.ThunOut = false;
-        weapons_ammo.RocketOn = false;
-        weapons_ammo.FireOn = false;
-        weapons_ammo.IceOn = false;
-        weapons_ammo.MineOn = false;
-        weapons_ammo.LaserOn = false;
-        weapons_ammo.StunOn = false;
-        weapons_ammo.ThunOn = false;
-    }
-    
     /// <summary>
     /// Reached through BroadcastMessage, so it runs on this object and on every child that has a
     /// setRed method.

@@ -6,9 +6,6 @@ public class window_settings : UnityEngine.MonoBehaviour
 	/// True switches to windowed mode and false switches to fullscreen.
 	/// </summary>
 	public bool Window;
-	public window_settings()
-	{
-	}
 	public virtual void OnClick()
 	{
 		if(this.Window)
