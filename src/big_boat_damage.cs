@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Boat damage: ice, fire, mines and cannonballs lower hitPoints. Fire and mines can also start a

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Fire boat damage: like the big boat, but ice and mines are its only particle damage and it uses

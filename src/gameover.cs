@@ -4,7 +4,6 @@ using Debug = UnityEngine.Debug;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 
 [Serializable]
@@ -51,7 +50,7 @@ public class gameover : MonoBehaviour
             }
             hasPlayed = true;
         }
-        text.text = RuntimeServices.op_Addition("x", Lives);
+        text.text = "x" + Lives;
     }
     
     public virtual IEnumerator GameOver()

@@ -4,7 +4,6 @@ using Debug = UnityEngine.Debug;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine.UI;
 using System.Runtime.CompilerServices;
 
@@ -497,39 +496,38 @@ public class weapons_ammo : MonoBehaviour
             this.BroadcastMessage("setYellow");
             ThunOut = false;
         }
-        // Boo's op_Addition with an empty string turns the int into its decimal text, for example
-        // 18 becomes "18".
+        // The text is the count in decimal, for example 18 becomes "18".
         if (Weapon == 2.0)
         {
-            text.text = RuntimeServices.op_Addition(CanAmmo, string.Empty);
+            text.text = CanAmmo.ToString();
         }
         if (Weapon == 3.0)
         {
-            text.text = RuntimeServices.op_Addition(RocketAmmo, string.Empty);
+            text.text = RocketAmmo.ToString();
         }
         if (Weapon == 4.0)
         {
-            text.text = RuntimeServices.op_Addition(FireAmmo, string.Empty);
+            text.text = FireAmmo.ToString();
         }
         if (Weapon == 5.0)
         {
-            text.text = RuntimeServices.op_Addition(IceAmmo, string.Empty);
+            text.text = IceAmmo.ToString();
         }
         if (Weapon == 6.0)
         {
-            text.text = RuntimeServices.op_Addition(MineAmmo, string.Empty);
+            text.text = MineAmmo.ToString();
         }
         if (Weapon == 7.0)
         {
-            text.text = RuntimeServices.op_Addition(LaserAmmo, string.Empty);
+            text.text = LaserAmmo.ToString();
         }
         if (Weapon == 8.0)
         {
-            text.text = RuntimeServices.op_Addition(StunAmmo, string.Empty);
+            text.text = StunAmmo.ToString();
         }
         if (Weapon == 9.0)
         {
-            text.text = RuntimeServices.op_Addition(ThunAmmo, string.Empty);
+            text.text = ThunAmmo.ToString();
         }
     }
     

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's bundled Boo and UnityScript runtime classes, and an empty
+// Stand-in for the Unity engine's bundled UnityScript runtime class, and an empty
 // SocialPlatforms type so that its namespace exists.
 using System.Collections.Generic;
 
@@ -6,23 +6,6 @@ namespace UnityEngine.SocialPlatforms
 {
 	public interface ISocialPlatform
 	{
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		/// <summary>Joins as text: "x" + 2 is "x2".</summary>
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
-		}
-
-		public static string op_Addition(object lhs, string rhs)
-		{
-			return lhs + rhs;
-		}
 	}
 }
 
