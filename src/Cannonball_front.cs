@@ -10,8 +10,8 @@ public class Cannonball_front : MonoBehaviour
 	public float speed;
 	public AudioClip aSound;
 	public bool FireCannon;
-	float changeTrue;
-	bool CanFire;
+	float selectedWeapon;
+	bool CanOut;
 	[System.NonSerialized]
 	public static bool CanFrontFired;
 	
@@ -25,10 +25,10 @@ public class Cannonball_front : MonoBehaviour
 
 		// Firing needs weapon mode 2 and CanOut to be false. FireCannon is set by the MouseDown
 		// and MouseUp handlers.
-		changeTrue = SwitchWeapons.changeWeapons;
-		CanFire = weapons_ammo.CanOut;
+		selectedWeapon = SwitchWeapons.changeWeapons;
+		CanOut = weapons_ammo.CanOut;
 
-		if(changeTrue == 2 && !CanFire) {
+		if(selectedWeapon == 2 && !CanOut) {
 			if(FireCannon && Time.time > fireDelay) {
 				// Holding fire gives one shot per rateOfFire seconds. For example, with a rate of
 				// 2, shots land at t and t+2.

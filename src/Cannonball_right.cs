@@ -20,16 +20,16 @@ public class Cannonball_right : MonoBehaviour
     public AudioClip aSound;
     
     public bool FireCannon;
-    private float changeTrue;
-    private bool CanFire;
+    private float selectedWeapon;
+    private bool CanOut;
     
     public static bool CanRightFired;
     
     void Update()
     {
-        changeTrue = SwitchWeapons.changeWeapons;
-        CanFire = weapons_ammo.CanOut;
-        if (changeTrue == 2 && CanFire == false && FireCannon == true)
+        selectedWeapon = SwitchWeapons.changeWeapons;
+        CanOut = weapons_ammo.CanOut;
+        if (selectedWeapon == 2 && CanOut == false && FireCannon == true)
         {
             if (Time.time > fireDelay)
             {

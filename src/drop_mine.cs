@@ -22,8 +22,8 @@ public class drop_mine : MonoBehaviour
     
     public AudioClip aSound;
     
-    private float changeTrue;
-    private bool MineFire;
+    private float selectedWeapon;
+    private bool MineOut;
     
     /// <summary>
     /// Pulsed for about one frame each time a mine is dropped, for other scripts to read.
@@ -41,8 +41,8 @@ public class drop_mine : MonoBehaviour
         TouchFireLeft = fire_weapons.FireLeft;
         TouchFireRight = fire_weapons.FireRight;
         TouchFireForward = fire_weapons.FireForward;
-        changeTrue = SwitchWeapons.changeWeapons;
-        MineFire = weapons_ammo.MineOut;
+        selectedWeapon = SwitchWeapons.changeWeapons;
+        MineOut = weapons_ammo.MineOut;
         MineEnabled = powerups_weapons.MinePowerup;
     }
     
@@ -57,7 +57,7 @@ public class drop_mine : MonoBehaviour
     {
         // Mines use weapon 6 and need mine ammo and the mine power-up. One press drops at most one
         // mine.
-        if (changeTrue == 6 && MineFire == false && MineEnabled == true)
+        if (selectedWeapon == 6 && MineOut == false && MineEnabled == true)
         {
         // A press sooner than rateOfFire seconds after the last drop is ignored, not queued.
         if (Time.time > fireDelay)

@@ -9,7 +9,7 @@ public class lasergun : MonoBehaviour
 {
     public static bool LaserFired;
     
-    private float changeTrue;
+    private float selectedWeapon;
     public bool SetLaserOn;
     public bool LaserActive;
     
@@ -55,33 +55,33 @@ public class lasergun : MonoBehaviour
     
     void Update()
     {
-        changeTrue = SwitchWeapons.changeWeapons;
+        selectedWeapon = SwitchWeapons.changeWeapons;
         LaserOut = weapons_ammo.LaserOut;
         LaserEnabled = powerups_weapons.LaserPowerup;
         
         // The Open animation and sound play once on entering weapon 7, guarded by LaserActive.
-        if (changeTrue == 7 && LaserActive == false)
+        if (selectedWeapon == 7 && LaserActive == false)
         {
             LaserShip.animation.Play("Open");
             audio.PlayOneShot(LaserActivated);
             LaserActive = true;
         }
         
-        if (changeTrue == 7)
+        if (selectedWeapon == 7)
         SetLaserOn = true;
         
         else
         SetLaserOn = false;
         
         // Leaving weapon 7 in either direction plays Close once and re-arms the Open path.
-        if ((changeTrue > 7 || changeTrue < 7) && LaserActive == true)
+        if ((selectedWeapon > 7 || selectedWeapon < 7) && LaserActive == true)
         {
             LaserShip.animation.Play("Close");
             LaserActive = false;
         }
         
         // Without the laser power-up, the Idle spin is stopped even on weapon 7.
-        if (changeTrue == 7 && LaserEnabled == false)
+        if (selectedWeapon == 7 && LaserEnabled == false)
         LaserShip.animation.Stop("Idle");
                 
         // Every frame off weapon 7, this restores the normal ship: hull, mast, anchor, lids,
@@ -176,7 +176,7 @@ public class lasergun : MonoBehaviour
     public void MouseDown()
     {
         // Needs weapon 7, the laser power-up, and laser ammo.
-        if (changeTrue == 7 && LaserEnabled == true && LaserOut == false)
+        if (selectedWeapon == 7 && LaserEnabled == true && LaserOut == false)
         {
             StartCoroutine(LaserStart()); 
             audio.PlayOneShot(LaserSpinn);

@@ -6,7 +6,7 @@ using UnityEngine;
 public class outer_circle_animation : MonoBehaviour 
 {
 	
-	private int changeTrue;
+	private int selectedWeapon;
 	private Vector3 v3To = new Vector3(0, 0, 0);
 	public float speed = 3.0f;
 	/// <summary>
@@ -23,11 +23,11 @@ public class outer_circle_animation : MonoBehaviour
 	public void Update ()
 	{
 		
-		changeTrue = SwitchWeapons.changeWeapons;
+		selectedWeapon = SwitchWeapons.changeWeapons;
 		
 		
 		// A slot outside 2 to 9 leaves the ring where it is.
-		if (changeTrue == 2)
+		if (selectedWeapon == 2)
 		{
 			v3To = new Vector3(0, 0, 0);
 			// Covers deltaTime × speed of the remaining gap each frame, so the turn eases out.
@@ -36,49 +36,49 @@ public class outer_circle_animation : MonoBehaviour
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 3)
+		if (selectedWeapon == 3)
 		{
 			v3To = new Vector3(0, 0, -45);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 4)
+		if (selectedWeapon == 4)
 		{
 			v3To = new Vector3(0, 0, -90);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 5)
+		if (selectedWeapon == 5)
 		{
 			v3To = new Vector3(0, 0, -135);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 6)
+		if (selectedWeapon == 6)
 		{
 			v3To = new Vector3(0, 0, -180);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 7)
+		if (selectedWeapon == 7)
 		{
 			v3To = new Vector3(0, 0, -225);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 8)
+		if (selectedWeapon == 8)
 		{
 			v3To = new Vector3(0, 0, -270);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);
 			transform.eulerAngles = v3Current;
 		}
 		
-		if (changeTrue == 9)
+		if (selectedWeapon == 9)
 		{
 			v3To = new Vector3(0, 0, -315);
 			v3Current = Vector3.Lerp(v3Current, v3To, Time.deltaTime * speed);

@@ -6,7 +6,7 @@ using UnityEngine;
 public class shoot_fire_front : MonoBehaviour
 {   
     public AudioClip aSound;
-    private float changeTrue;
+    private float selectedWeapon;
     private bool OnFireOut;
     
     public static bool IsFiredFront;
@@ -21,7 +21,7 @@ public class shoot_fire_front : MonoBehaviour
     void Update()
     {
         TouchFire = fire_weapons.FireForward;
-        changeTrue = SwitchWeapons.changeWeapons;
+        selectedWeapon = SwitchWeapons.changeWeapons;
         OnFireOut = weapons_ammo.FireOut;
         FireEnabled = powerups_weapons.FirePowerup;
     }
@@ -34,7 +34,7 @@ public class shoot_fire_front : MonoBehaviour
     public void MouseDown()
     {
         // Fires only on weapon 4, with fire ammo left and the fire power-up unlocked.
-        if (changeTrue == 4 && OnFireOut == false && FireEnabled == true)
+        if (selectedWeapon == 4 && OnFireOut == false && FireEnabled == true)
         {
             (gameObject.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play();
             audio.PlayOneShot(aSound);

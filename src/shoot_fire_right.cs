@@ -6,7 +6,7 @@ using UnityEngine;
 public class shoot_fire_right : MonoBehaviour
 {
     public AudioClip aSound;
-    private float changeTrue;
+    private float selectedWeapon;
     private bool OnFireOut;
     
     public static bool IsFiredRight;
@@ -21,7 +21,7 @@ public class shoot_fire_right : MonoBehaviour
     void Update()
     {
         TouchFire = fire_weapons.FireRight;
-        changeTrue = SwitchWeapons.changeWeapons;
+        selectedWeapon = SwitchWeapons.changeWeapons;
         OnFireOut = weapons_ammo.FireOut;
         FireEnabled = powerups_weapons.FirePowerup;
     }
@@ -34,7 +34,7 @@ public class shoot_fire_right : MonoBehaviour
     public void MouseDown()
     {
         // Same gate as the other fire throwers: weapon 4, ammo, and power-up.
-        if (changeTrue == 4 && OnFireOut == false && FireEnabled == true)
+        if (selectedWeapon == 4 && OnFireOut == false && FireEnabled == true)
         {
             (gameObject.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play();
             audio.PlayOneShot(aSound);

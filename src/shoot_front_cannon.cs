@@ -4,7 +4,7 @@ using UnityEngine;
 public class shoot_front_cannon : MonoBehaviour
 {
 	bool hasPlayed;
-	float changeTrue;
+	float selectedWeapon;
 
 	/// <summary>
 	/// Switching to a mode above 2 closes cannons left open. The hasPlayed flag keeps the open and
@@ -12,9 +12,9 @@ public class shoot_front_cannon : MonoBehaviour
 	/// </summary>
 	public void Update () {
 
-		changeTrue = SwitchWeapons.changeWeapons;
+		selectedWeapon = SwitchWeapons.changeWeapons;
 
-		if(changeTrue > 2) {
+		if(selectedWeapon > 2) {
 			if(hasPlayed) {
 				animation.Play("Cannons_close");
 				hasPlayed = false;
@@ -23,7 +23,7 @@ public class shoot_front_cannon : MonoBehaviour
 	}
 
 	public void MouseDown() {
-		if(changeTrue == 2) {
+		if(selectedWeapon == 2) {
 			if(!hasPlayed) {
 				animation.Play("Cannons_open");
 				hasPlayed = true;
@@ -32,7 +32,7 @@ public class shoot_front_cannon : MonoBehaviour
 	}
 
 	public void MouseUp() {
-		if(changeTrue == 2) {
+		if(selectedWeapon == 2) {
 			if(hasPlayed) {
 				animation.Play("Cannons_close");
 				hasPlayed = false;

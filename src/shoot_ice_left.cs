@@ -6,7 +6,7 @@ using UnityEngine;
 public class shoot_ice_left : MonoBehaviour
 {   
     public AudioClip aSound;
-    private float changeTrue;
+    private float selectedWeapon;
     private bool OnIceOut;
     
     public static bool IsFiredLeft;
@@ -21,7 +21,7 @@ public class shoot_ice_left : MonoBehaviour
     void Update()
     {
         TouchFire = fire_weapons.FireLeft;
-        changeTrue = SwitchWeapons.changeWeapons;
+        selectedWeapon = SwitchWeapons.changeWeapons;
         OnIceOut = weapons_ammo.IceOut;
         IceEnabled = powerups_weapons.IcePowerup;
     }
@@ -34,7 +34,7 @@ public class shoot_ice_left : MonoBehaviour
     public void MouseDown()
     {
         // Gate is weapon 5, ice ammo not out, and ice unlocked.
-        if (changeTrue == 5 && OnIceOut == false && IceEnabled == true)
+        if (selectedWeapon == 5 && OnIceOut == false && IceEnabled == true)
         {
             (gameObject.GetComponent(typeof(ParticleSystem)) as ParticleSystem).Play();
             audio.PlayOneShot(aSound);

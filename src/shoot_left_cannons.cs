@@ -9,14 +9,14 @@ public class shoot_left_cannons : MonoBehaviour
     /// Tracks whether the open animation has played, so open and close alternate and never repeat.
     /// </summary>
     private bool hasPlayed;
-    private float changeTrue;
+    private float selectedWeapon;
     
     void Update()
     {
-        changeTrue = SwitchWeapons.changeWeapons;
+        selectedWeapon = SwitchWeapons.changeWeapons;
         
         // Closes the cannons if the player switches to a higher weapon while they are still open.
-        if (changeTrue > 2 && hasPlayed == true)
+        if (selectedWeapon > 2 && hasPlayed == true)
         {
             animation.Play("Cannons_close");
             hasPlayed = false;
@@ -25,7 +25,7 @@ public class shoot_left_cannons : MonoBehaviour
     
     public void MouseDown()
     {
-        if (changeTrue == 2 && hasPlayed == false)
+        if (selectedWeapon == 2 && hasPlayed == false)
         {
             animation.Play("Cannons_open");
             hasPlayed = true;
@@ -34,7 +34,7 @@ public class shoot_left_cannons : MonoBehaviour
     
     public void MouseUp()
     {
-        if (changeTrue == 2 && hasPlayed == true)
+        if (selectedWeapon == 2 && hasPlayed == true)
         {
             animation.Play("Cannons_close");
             hasPlayed = false;

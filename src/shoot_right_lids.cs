@@ -6,13 +6,13 @@ using UnityEngine;
 public class shoot_right_lids : MonoBehaviour
 {
     private bool hasPlayed;
-    private float changeTrue;
+    private float selectedWeapon;
     
     void Update()
     {
-        changeTrue = SwitchWeapons.changeWeapons;
+        selectedWeapon = SwitchWeapons.changeWeapons;
         
-        if (changeTrue > 2 && hasPlayed == true)
+        if (selectedWeapon > 2 && hasPlayed == true)
         {
             animation.Play("Lids_close");
             hasPlayed = false;
@@ -21,7 +21,7 @@ public class shoot_right_lids : MonoBehaviour
     
     public void MouseDown()
     {
-        if (changeTrue == 2 && hasPlayed == false)
+        if (selectedWeapon == 2 && hasPlayed == false)
         {
             animation.Play("Lids_open");
             hasPlayed = true;
@@ -30,7 +30,7 @@ public class shoot_right_lids : MonoBehaviour
     
     public void MouseUp()
     {
-        if (changeTrue == 2 && hasPlayed == true)
+        if (selectedWeapon == 2 && hasPlayed == true)
         {
             animation.Play("Lids_close");
             hasPlayed = false;

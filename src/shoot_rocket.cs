@@ -16,16 +16,16 @@ public class shoot_rocket : MonoBehaviour
 	public bool RocketEnabled;
 	
 	
-	private float changeTrue;
-	private bool RocketFire;
+	private float selectedWeapon;
+	private bool RocketOut;
 	
 	public void Update ()
 	{
 		RocketEnabled = powerups_weapons.RocketPowerup;
 		
-		changeTrue = SwitchWeapons.changeWeapons;
+		selectedWeapon = SwitchWeapons.changeWeapons;
 		
-		RocketFire = weapons_ammo.RocketOut;
+		RocketOut = weapons_ammo.RocketOut;
 	}
 	
 	public IEnumerator isFired ()
@@ -43,7 +43,7 @@ public class shoot_rocket : MonoBehaviour
 	public void OnButtonDown () 
 	{
 		
-		if (changeTrue == 3 && RocketFire == false)
+		if (selectedWeapon == 3 && RocketOut == false)
 		{
 			if (RocketEnabled == true)
 			{
