@@ -50,7 +50,7 @@ public void Update () {
 WorldObject = GameObject.Find("load_bonuses_weapons_progress");
 
 
-Text TextValue = (Text)GameObject.Find("Treasures").GetComponent(typeof(Text));
+Text ChestValue = (Text)GameObject.Find("Treasures").GetComponent(typeof(Text));
 
 Text CoinValue = (Text)GameObject.Find("Coin_aztec_count").GetComponent(typeof(Text));
 
@@ -678,7 +678,7 @@ if (Diamond < 1) DiamondImage.color = Color.black; else DiamondImage.color = Col
 
 
 // Chest text has no space before the slash, unlike the coin and map texts; diamonds get no text.
-TextValue.text = Chests + " /10";
+ChestValue.text = Chests + " /10";
 
 CoinValue.text = Coins + " / 5";
 

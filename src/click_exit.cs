@@ -22,14 +22,14 @@ public class click_exit : MonoBehaviour
 
 	public void OnMouseOver()
 	{
-		Text good = (Text)GameObject.Find("exit_text").GetComponent(typeof(Text));
-		good.color = Color.yellow;
+		Text text = (Text)GameObject.Find("exit_text").GetComponent(typeof(Text));
+		text.color = Color.yellow;
 	}
 	
 	public void OnMouseExit()
 	{
-		Text good = (Text)GameObject.Find("exit_text").GetComponent(typeof(Text));
-		good.color = new Color (0.24f, 0.10f, 0.10f);
+		Text text = (Text)GameObject.Find("exit_text").GetComponent(typeof(Text));
+		text.color = new Color (0.24f, 0.10f, 0.10f);
 	}
 	
 }

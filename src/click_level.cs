@@ -23,12 +23,12 @@ public class click_level : UnityEngine.MonoBehaviour
 		// Progress is read once here, so a change to save_everything.WorldNumber after Start is
 		// not seen until the scene reloads.
 		LevelEnabled = save_everything.WorldNumber;
-		UnityEngine.UI.RawImage wltext = (UnityEngine.UI.RawImage)this.ButtonObject.GetComponent(typeof(UnityEngine.UI.RawImage));
+		UnityEngine.UI.RawImage buttonImage = (UnityEngine.UI.RawImage)this.ButtonObject.GetComponent(typeof(UnityEngine.UI.RawImage));
 		// Equal values count as unlocked. For example, progress 3 unlocks buttons 1 to 3 and dims
 		// button 4.
 		if(!(this.LevelEnabled < this.ButtonLevel))
 		{
-			wltext.color = new UnityEngine.Color(1,1,1,1);
+			buttonImage.color = new UnityEngine.Color(1,1,1,1);
 			this.LockedText.SetActive(false);
 			this.Text.SetActive(true);
 		}
@@ -37,7 +37,7 @@ public class click_level : UnityEngine.MonoBehaviour
 			this.LockedText.SetActive(true);
 			this.Text.SetActive(false);
 			// Locked buttons are dimmed to 10% grey but stay fully opaque.
-			wltext.color = new UnityEngine.Color(0.1f,0.1f,0.1f,1);
+			buttonImage.color = new UnityEngine.Color(0.1f,0.1f,0.1f,1);
 		}
 	}
 	public virtual void Click()

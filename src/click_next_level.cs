@@ -44,14 +44,14 @@ public class click_next_level : MonoBehaviour
 	
 	public void OnMouseOver()
 	{
-		Text good = (Text)GameObject.Find("nextlevel_text").GetComponent(typeof(Text));
-		good.color = Color.yellow;
+		Text text = (Text)GameObject.Find("nextlevel_text").GetComponent(typeof(Text));
+		text.color = Color.yellow;
 	}
 	
 	public void OnMouseExit()
 	{
-		Text good = (Text)GameObject.Find("nextlevel_text").GetComponent(typeof(Text));
-		good.color = new Color (0.24f, 0.10f, 0.10f);
+		Text text = (Text)GameObject.Find("nextlevel_text").GetComponent(typeof(Text));
+		text.color = new Color (0.24f, 0.10f, 0.10f);
 	}
 
 	public void Update(){

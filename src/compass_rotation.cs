@@ -8,10 +8,10 @@ public class compass_rotation : MonoBehaviour
 
 	public void Update()
 	{
-		UI::RawImage ImageGui = (UI::RawImage)GameObject.Find("compass_arrow").GetComponent(typeof(UI::RawImage));
-		GameObject pPlayer = GameObject.Find("Player");
+		UI::RawImage Arrow = (UI::RawImage)GameObject.Find("compass_arrow").GetComponent(typeof(UI::RawImage));
+		GameObject Player = GameObject.Find("Player");
 		// The arrow turns against the player's yaw, so yaw 90 gives a z rotation of -90. Both
 		// lookups run every frame and need the named objects.
-		ImageGui.transform.rotation = Quaternion.Euler(0, 0, -pPlayer.transform.rotation.eulerAngles.y);                       
+		Arrow.transform.rotation = Quaternion.Euler(0, 0, -Player.transform.rotation.eulerAngles.y);                       
 	}
 }

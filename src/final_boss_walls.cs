@@ -57,13 +57,13 @@ public class final_boss_walls : MonoBehaviour
 		
 			// GameObject.Find only finds active objects, so the boss UI is hidden by disabling its
 			// components rather than its objects.
-			RawImage OldHealthTalk = GameObject.Find("healthbar_boss").GetComponent<RawImage>();
-			RawImage BackgroundTalk = GameObject.Find("healthbar_base_boss").GetComponent<RawImage>();
-			Text NameHide = GameObject.Find("Boss_text").GetComponent<Text>();
+			RawImage HealthBar = GameObject.Find("healthbar_boss").GetComponent<RawImage>();
+			RawImage HealthBarBase = GameObject.Find("healthbar_base_boss").GetComponent<RawImage>();
+			Text BossText = GameObject.Find("Boss_text").GetComponent<Text>();
 			
-			BackgroundTalk.enabled = true;
-			OldHealthTalk.enabled = true;
-			NameHide.enabled = true;
+			HealthBarBase.enabled = true;
+			HealthBar.enabled = true;
+			BossText.enabled = true;
 			
 			PlayerDetect = true;
 		}
@@ -72,17 +72,17 @@ public class final_boss_walls : MonoBehaviour
 	public void Update (){
 	LevelFinished_portal = finish_level_portal.EnteredGoal;
 
-	RawImage OldHealthTalk = GameObject.Find("healthbar_boss").GetComponent<RawImage>();
-	RawImage BackgroundTalk = GameObject.Find("healthbar_base_boss").GetComponent<RawImage>();
+	RawImage HealthBar = GameObject.Find("healthbar_boss").GetComponent<RawImage>();
+	RawImage HealthBarBase = GameObject.Find("healthbar_base_boss").GetComponent<RawImage>();
 	
-	Text NameHide = GameObject.Find("Boss_text").GetComponent<Text>();
+	Text BossText = GameObject.Find("Boss_text").GetComponent<Text>();
 	
 	// Keeps the boss UI hidden every frame until the player is detected.
 	if(!PlayerDetect)
 		{
-			BackgroundTalk.enabled = false;
-			OldHealthTalk.enabled = false;
-			NameHide.enabled = false;
+			HealthBarBase.enabled = false;
+			HealthBar.enabled = false;
+			BossText.enabled = false;
 		}
 		
 		// Reaching the portal clears detection, which hides the boss UI again on the next frame.

@@ -60,77 +60,77 @@ public class icons_caribbean_menu : MonoBehaviour {
 		// object, and the GetComponent call then throws, so each icon named here must exist and be
 		// active whenever its flag is 1.
 		if (Chests_1 == 1){
-			RawImage chest1 = (RawImage) GameObject.Find("Chest_world1").GetComponent(typeof(RawImage));
+			RawImage chest = (RawImage) GameObject.Find("Chest_world1").GetComponent(typeof(RawImage));
 			// Nothing here sets the color back, so a lit icon stays white while this object lives,
 			// even if its key is later cleared.
-			chest1.color = Color.white;
+			chest.color = Color.white;
         }
 
 		if (Chests_2 == 1){
-			RawImage chest1 = (RawImage) GameObject.Find("Chest_world2").GetComponent(typeof(RawImage));
-			chest1.color = Color.white;
+			RawImage chest = (RawImage) GameObject.Find("Chest_world2").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
         }
 		if (Chests_3 == 1){
-			RawImage chest1 = (RawImage) GameObject.Find("Chest_world3").GetComponent(typeof(RawImage));
-			chest1.color = Color.white;
+			RawImage chest = (RawImage) GameObject.Find("Chest_world3").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
         }
 		if (Chests_4 == 1){
-			RawImage chest1 = (RawImage) GameObject.Find("Chest_world4").GetComponent(typeof(RawImage));
-			chest1.color = Color.white;
+			RawImage chest = (RawImage) GameObject.Find("Chest_world4").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
         }
 		
 		if (Coins_1 == 1){
-			RawImage coin1 = (RawImage) GameObject.Find("Coin_world1").GetComponent(typeof(RawImage));
-			coin1.color = Color.white;
+			RawImage coin = (RawImage) GameObject.Find("Coin_world1").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
         }
 
 		if (Coins_2 == 1){
-			RawImage coin1 = (RawImage) GameObject.Find("Coin_world2").GetComponent(typeof(RawImage));
-			coin1.color = Color.white;
+			RawImage coin = (RawImage) GameObject.Find("Coin_world2").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
         }
 		if (Coins_3 == 1){
-			RawImage coin1 = (RawImage) GameObject.Find("Coin_world3").GetComponent(typeof(RawImage));
-			coin1.color = Color.white;
+			RawImage coin = (RawImage) GameObject.Find("Coin_world3").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
         }
 		if (Coins_4 == 1){
-			RawImage coin1 = (RawImage) GameObject.Find("Coin_world4").GetComponent(typeof(RawImage));
-			coin1.color = Color.white;
+			RawImage coin = (RawImage) GameObject.Find("Coin_world4").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
         }
 		
 		if (Map_1 == 1){
-			RawImage map1 = (RawImage) GameObject.Find("Map_world1").GetComponent(typeof(RawImage));
-			map1.color = Color.white;
+			RawImage map = (RawImage) GameObject.Find("Map_world1").GetComponent(typeof(RawImage));
+			map.color = Color.white;
         }
 
 		if (Map_2 == 1){
-			RawImage map1 = (RawImage) GameObject.Find("Map_world2").GetComponent(typeof(RawImage));
-			map1.color = Color.white;
+			RawImage map = (RawImage) GameObject.Find("Map_world2").GetComponent(typeof(RawImage));
+			map.color = Color.white;
         }
 		if (Map_3 == 1){
-			RawImage map1 = (RawImage) GameObject.Find("Map_world3").GetComponent(typeof(RawImage));
-			map1.color = Color.white;
+			RawImage map = (RawImage) GameObject.Find("Map_world3").GetComponent(typeof(RawImage));
+			map.color = Color.white;
         }
 		if (Map_4 == 1){
-			RawImage map1 = (RawImage) GameObject.Find("Map_world4").GetComponent(typeof(RawImage));
-			map1.color = Color.white;
+			RawImage map = (RawImage) GameObject.Find("Map_world4").GetComponent(typeof(RawImage));
+			map.color = Color.white;
         }
 		
 		if (Diamond_1 == 1){
-			RawImage diamond1 = (RawImage) GameObject.Find("Diamond_world1").GetComponent(typeof(RawImage));
-			diamond1.color = Color.white;
+			RawImage diamond = (RawImage) GameObject.Find("Diamond_world1").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
         }
 
 		if (Diamond_2 == 1){
-			RawImage diamond1 = (RawImage) GameObject.Find("Diamond_world2").GetComponent(typeof(RawImage));
-			diamond1.color = Color.white;
+			RawImage diamond = (RawImage) GameObject.Find("Diamond_world2").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
         }
 		if (Diamond_3 == 1){
-			RawImage diamond1 = (RawImage) GameObject.Find("Diamond_world3").GetComponent(typeof(RawImage));
-			diamond1.color = Color.white;
+			RawImage diamond = (RawImage) GameObject.Find("Diamond_world3").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
         }
 		if (Diamond_4 == 1){
-			RawImage diamond1 = (RawImage) GameObject.Find("Diamond_world4").GetComponent(typeof(RawImage));
-			diamond1.color = Color.white;
+			RawImage diamond = (RawImage) GameObject.Find("Diamond_world4").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
         }
 	}
 }

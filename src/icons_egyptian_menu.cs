@@ -56,83 +56,83 @@ public class icons_egyptian_menu : MonoBehaviour
 			// Saved world 13 maps to the scene object named for world1, and 14 to 16 map to world2
 			// to world4. The names must match the scene exactly, or Find returns null and this
 			// line throws.
-			RawImage BoolChests_13 = (RawImage)GameObject.Find("Chest_world1").GetComponent(typeof(RawImage));
-			BoolChests_13.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world1").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Chests_14 == 1) {
-			RawImage BoolChests_14 = (RawImage)GameObject.Find("Chest_world2").GetComponent(typeof(RawImage));
-			BoolChests_14.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world2").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Chests_15 == 1) {
-			RawImage BoolChests_15 = (RawImage)GameObject.Find("Chest_world3").GetComponent(typeof(RawImage));
-			BoolChests_15.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world3").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Chests_16 == 1) {
-			RawImage BoolChests_16 = (RawImage)GameObject.Find("Chest_world4").GetComponent(typeof(RawImage));
-			BoolChests_16.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world4").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Coins_13 == 1) {
-			RawImage BoolCoins_13 = (RawImage)GameObject.Find("Coin_world1").GetComponent(typeof(RawImage));
-			BoolCoins_13.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world1").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Coins_14 == 1) {
-			RawImage BoolCoins_14 = (RawImage)GameObject.Find("Coin_world2").GetComponent(typeof(RawImage));
-			BoolCoins_14.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world2").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Coins_15 == 1) {
-			RawImage BoolCoins_15 = (RawImage)GameObject.Find("Coin_world3").GetComponent(typeof(RawImage));
-			BoolCoins_15.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world3").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Coins_16 == 1) {
-			RawImage BoolCoins_16 = (RawImage)GameObject.Find("Coin_world4").GetComponent(typeof(RawImage));
-			BoolCoins_16.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world4").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Map_13 == 1) {
-			RawImage BoolMap_13 = (RawImage)GameObject.Find("Map_world1").GetComponent(typeof(RawImage));
-			BoolMap_13.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world1").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Map_14 == 1) {
-			RawImage BoolMap_14 = (RawImage)GameObject.Find("Map_world2").GetComponent(typeof(RawImage));
-			BoolMap_14.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world2").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Map_15 == 1) {
-			RawImage BoolMap_15 = (RawImage)GameObject.Find("Map_world3").GetComponent(typeof(RawImage));
-			BoolMap_15.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world3").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Map_16 == 1) {
-			RawImage BoolMap_16 = (RawImage)GameObject.Find("Map_world4").GetComponent(typeof(RawImage));
-			BoolMap_16.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world4").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Diamond_13 == 1) {
-			RawImage BoolDiamond_13 = (RawImage)GameObject.Find("Diamond_world1").GetComponent(typeof(RawImage));
-			BoolDiamond_13.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world1").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 
 		if(Diamond_14 == 1) {
-			RawImage BoolDiamond_14 = (RawImage)GameObject.Find("Diamond_world2").GetComponent(typeof(RawImage));
-			BoolDiamond_14.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world2").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 
 		if(Diamond_15 == 1) {
-			RawImage BoolDiamond_15 = (RawImage)GameObject.Find("Diamond_world3").GetComponent(typeof(RawImage));
-			BoolDiamond_15.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world3").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 
 		if(Diamond_16 == 1) {
-			RawImage BoolDiamond_16 = (RawImage)GameObject.Find("Diamond_world4").GetComponent(typeof(RawImage));
-			BoolDiamond_16.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world4").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 	}
 }

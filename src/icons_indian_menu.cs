@@ -55,83 +55,83 @@ public class icons_indian_menu : MonoBehaviour
 		if(Chests_9 == 1) {
 			// World 9 maps to the object named for world1, and so on up to world 12 as world4. If
 			// a named object is absent, Find returns null and the cast throws.
-			RawImage BoolChests_9 = (RawImage)GameObject.Find("Chest_world1").GetComponent(typeof(RawImage));
-			BoolChests_9.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world1").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Chests_10 == 1) {
-			RawImage BoolChests_10 = (RawImage)GameObject.Find("Chest_world2").GetComponent(typeof(RawImage));
-			BoolChests_10.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world2").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Chests_11 == 1) {
-			RawImage BoolChests_11 = (RawImage)GameObject.Find("Chest_world3").GetComponent(typeof(RawImage));
-			BoolChests_11.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world3").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Chests_12 == 1) {
-			RawImage BoolChests_12 = (RawImage)GameObject.Find("Chest_world4").GetComponent(typeof(RawImage));
-			BoolChests_12.color = Color.white;
+			RawImage chest = (RawImage)GameObject.Find("Chest_world4").GetComponent(typeof(RawImage));
+			chest.color = Color.white;
 		}
 
 		if(Coins_9 == 1) {
-			RawImage BoolCoins_9 = (RawImage)GameObject.Find("Coin_world1").GetComponent(typeof(RawImage));
-			BoolCoins_9.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world1").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Coins_10 == 1) {
-			RawImage BoolCoins_10 = (RawImage)GameObject.Find("Coin_world2").GetComponent(typeof(RawImage));
-			BoolCoins_10.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world2").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Coins_11 == 1) {
-			RawImage BoolCoins_11 = (RawImage)GameObject.Find("Coin_world3").GetComponent(typeof(RawImage));
-			BoolCoins_11.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world3").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Coins_12 == 1) {
-			RawImage BoolCoins_12 = (RawImage)GameObject.Find("Coin_world4").GetComponent(typeof(RawImage));
-			BoolCoins_12.color = Color.white;
+			RawImage coin = (RawImage)GameObject.Find("Coin_world4").GetComponent(typeof(RawImage));
+			coin.color = Color.white;
 		}
 
 		if(Map_9 == 1) {
-			RawImage BoolMap_9 = (RawImage)GameObject.Find("Map_world1").GetComponent(typeof(RawImage));
-			BoolMap_9.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world1").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Map_10 == 1) {
-			RawImage BoolMap_10 = (RawImage)GameObject.Find("Map_world2").GetComponent(typeof(RawImage));
-			BoolMap_10.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world2").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Map_11 == 1) {
-			RawImage BoolMap_11 = (RawImage)GameObject.Find("Map_world3").GetComponent(typeof(RawImage));
-			BoolMap_11.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world3").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Map_12 == 1) {
-			RawImage BoolMap_12 = (RawImage)GameObject.Find("Map_world4").GetComponent(typeof(RawImage));
-			BoolMap_12.color = Color.white;
+			RawImage map = (RawImage)GameObject.Find("Map_world4").GetComponent(typeof(RawImage));
+			map.color = Color.white;
 		}
 
 		if(Diamond_9 == 1) {
-			RawImage BoolDiamond_9 = (RawImage)GameObject.Find("Diamond_world1").GetComponent(typeof(RawImage));
-			BoolDiamond_9.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world1").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 
 		if(Diamond_10 == 1) {
-			RawImage BoolDiamond_10 = (RawImage)GameObject.Find("Diamond_world2").GetComponent(typeof(RawImage));
-			BoolDiamond_10.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world2").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 
 		if(Diamond_11 == 1) {
-			RawImage BoolDiamond_11 = (RawImage)GameObject.Find("Diamond_world3").GetComponent(typeof(RawImage));
-			BoolDiamond_11.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world3").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 
 		if(Diamond_12 == 1) {
-			RawImage BoolDiamond_12 = (RawImage)GameObject.Find("Diamond_world4").GetComponent(typeof(RawImage));
-			BoolDiamond_12.color = Color.white;
+			RawImage diamond = (RawImage)GameObject.Find("Diamond_world4").GetComponent(typeof(RawImage));
+			diamond.color = Color.white;
 		}
 	}
 }
