@@ -20,16 +20,16 @@ public class create_bubbles : MonoBehaviour
         {
             // The -90 degree turn about X is applied to the boat's rotation. Parenting makes the
             // emitter follow the boat.
-            GameObject game = (GameObject) UnityEngine.Object.Instantiate(bubbles, transform.position, transform.rotation * Quaternion.Euler(-90, 0, 0));
-            game.transform.parent = gameObject.transform;
-            game.renderer.material = material;
+            GameObject clone = (GameObject) UnityEngine.Object.Instantiate(bubbles, transform.position, transform.rotation * Quaternion.Euler(-90, 0, 0));
+            clone.transform.parent = gameObject.transform;
+            clone.renderer.material = material;
             // Emits 3 to 4 particles per second. Each lives 2 s, with a size from 0.04 to 0.07.
-            game.particleEmitter.maxEmission = 4;
-            game.particleEmitter.minEmission = 3;
-            game.particleEmitter.minEnergy = 2;
-            game.particleEmitter.maxEnergy = 2;
-            game.particleEmitter.maxSize = 0.07f;
-            game.particleEmitter.minSize = 0.04f;
+            clone.particleEmitter.maxEmission = 4;
+            clone.particleEmitter.minEmission = 3;
+            clone.particleEmitter.minEnergy = 2;
+            clone.particleEmitter.maxEnergy = 2;
+            clone.particleEmitter.maxSize = 0.07f;
+            clone.particleEmitter.minSize = 0.04f;
             hasCreated = true;
         }
     }

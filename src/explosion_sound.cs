@@ -9,7 +9,7 @@ public class explosion_sound : MonoBehaviour
     /// <summary>
     /// Latches after the first matching hit, so each object plays the explosion sound only once.
     /// </summary>
-    private bool Enabled;
+    private bool hasPlayed;
     
     public AudioClip explodeSound;
     
@@ -17,28 +17,28 @@ public class explosion_sound : MonoBehaviour
     {
         // Only the player, boats, mines and the big octopus trigger the sound. Other tags are
         // ignored.
-        if (other.tag == "Player" && Enabled == false)
+        if (other.tag == "Player" && hasPlayed == false)
         {
             audio.PlayOneShot(explodeSound);
-            Enabled = true;
+            hasPlayed = true;
         }
         
-        if (other.tag == "Boats" && Enabled == false)
+        if (other.tag == "Boats" && hasPlayed == false)
         {
             audio.PlayOneShot(explodeSound);
-            Enabled = true;
+            hasPlayed = true;
         }
         
-        if (other.tag == "Mines" && Enabled == false)
+        if (other.tag == "Mines" && hasPlayed == false)
         {
             audio.PlayOneShot(explodeSound);
-            Enabled = true;
+            hasPlayed = true;
         }
         
-        if (other.tag == "Octopus_big" && Enabled == false)
+        if (other.tag == "Octopus_big" && hasPlayed == false)
         {
             audio.PlayOneShot(explodeSound);
-            Enabled = true;
+            hasPlayed = true;
         }
     }
 }

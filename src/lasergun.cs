@@ -91,29 +91,29 @@ public class lasergun : MonoBehaviour
         {
         LaserShip.SetActive(false);
         // Only direct children are toggled. Deeper descendants keep their own active state.
-        for (var a = 0; a < LaserShip.transform.childCount; ++a)
-        LaserShip.transform.GetChild(a).gameObject.SetActive(false);
+        for (var i = 0; i < LaserShip.transform.childCount; ++i)
+        LaserShip.transform.GetChild(i).gameObject.SetActive(false);
         Anchor.SetActive(true);
-        for (var b = 0; b < Anchor.transform.childCount; ++b)
-        Anchor.transform.GetChild(b).gameObject.SetActive(true);
+        for (var i = 0; i < Anchor.transform.childCount; ++i)
+        Anchor.transform.GetChild(i).gameObject.SetActive(true);
         PlayerBoat.SetActive(true);
         Mast.SetActive(true);
         Cannon_lids_left.SetActive(true);
-        for (var c = 0; c < Cannon_lids_left.transform.childCount; ++c)
-        Cannon_lids_left.transform.GetChild(c).gameObject.SetActive(true);
+        for (var i = 0; i < Cannon_lids_left.transform.childCount; ++i)
+        Cannon_lids_left.transform.GetChild(i).gameObject.SetActive(true);
         Cannon_lids_right.SetActive(true);
-        for (var d = 0; d < Cannon_lids_right.transform.childCount; ++d)
-        Cannon_lids_right.transform.GetChild(d).gameObject.SetActive(true);
+        for (var i = 0; i < Cannon_lids_right.transform.childCount; ++i)
+        Cannon_lids_right.transform.GetChild(i).gameObject.SetActive(true);
         Cannon_lids_front.SetActive(true);
         Cannon_sides_left.SetActive(true);
-        for (var e = 0; e < Cannon_sides_left.transform.childCount; ++e)
-        Cannon_sides_left.transform.GetChild(e).gameObject.SetActive(true);
+        for (var i = 0; i < Cannon_sides_left.transform.childCount; ++i)
+        Cannon_sides_left.transform.GetChild(i).gameObject.SetActive(true);
         Cannon_sides_right.SetActive(true);
-        for (var f = 0; f < Cannon_sides_right.transform.childCount; ++f)
-        Cannon_sides_right.transform.GetChild(f).gameObject.SetActive(true);
+        for (var i = 0; i < Cannon_sides_right.transform.childCount; ++i)
+        Cannon_sides_right.transform.GetChild(i).gameObject.SetActive(true);
         Cannon_sides_front.SetActive(true);
-        for (var g = 0; g < Cannon_sides_front.transform.childCount; ++g)
-        Cannon_sides_front.transform.GetChild(g).gameObject.SetActive(true);
+        for (var i = 0; i < Cannon_sides_front.transform.childCount; ++i)
+        Cannon_sides_front.transform.GetChild(i).gameObject.SetActive(true);
         fire_left.SetActive(true);
         fire_right.SetActive(true);
         fire_front.SetActive(true);
@@ -129,29 +129,29 @@ public class lasergun : MonoBehaviour
         if (SetLaserOn == true)
         {
         LaserShip.SetActive(true);
-        for (var h = 0; h < LaserShip.transform.childCount; ++h)
-        LaserShip.transform.GetChild(h).gameObject.SetActive(true);
+        for (var i = 0; i < LaserShip.transform.childCount; ++i)
+        LaserShip.transform.GetChild(i).gameObject.SetActive(true);
         Anchor.SetActive(false);
         for (var i = 0; i < Anchor.transform.childCount; ++i)
         Anchor.transform.GetChild(i).gameObject.SetActive(false);
         PlayerBoat.SetActive(false);
         Mast.SetActive(false);
         Cannon_lids_left.SetActive(false);
-        for (var x = 0; x < Cannon_lids_left.transform.childCount; ++x)
-        Cannon_lids_left.transform.GetChild(x).gameObject.SetActive(false);
+        for (var i = 0; i < Cannon_lids_left.transform.childCount; ++i)
+        Cannon_lids_left.transform.GetChild(i).gameObject.SetActive(false);
         Cannon_lids_right.SetActive(false);
-        for (var y = 0; y < Cannon_lids_right.transform.childCount; ++y)
-        Cannon_lids_right.transform.GetChild(y).gameObject.SetActive(false);
+        for (var i = 0; i < Cannon_lids_right.transform.childCount; ++i)
+        Cannon_lids_right.transform.GetChild(i).gameObject.SetActive(false);
         Cannon_lids_front.SetActive(false);
         Cannon_sides_left.SetActive(false);
-        for (var z = 0; z < Cannon_sides_left.transform.childCount; ++z)
-        Cannon_sides_left.transform.GetChild(z).gameObject.SetActive(false);
+        for (var i = 0; i < Cannon_sides_left.transform.childCount; ++i)
+        Cannon_sides_left.transform.GetChild(i).gameObject.SetActive(false);
         Cannon_sides_right.SetActive(false);
-        for (var aa = 0; aa < Cannon_sides_right.transform.childCount; ++aa)
-        Cannon_sides_right.transform.GetChild(aa).gameObject.SetActive(false);
+        for (var i = 0; i < Cannon_sides_right.transform.childCount; ++i)
+        Cannon_sides_right.transform.GetChild(i).gameObject.SetActive(false);
         Cannon_sides_front.SetActive(false);
-        for (var bb = 0; bb < Cannon_sides_front.transform.childCount; ++bb)
-        Cannon_sides_front.transform.GetChild(bb).gameObject.SetActive(false);
+        for (var i = 0; i < Cannon_sides_front.transform.childCount; ++i)
+        Cannon_sides_front.transform.GetChild(i).gameObject.SetActive(false);
         fire_left.SetActive(false);
         fire_right.SetActive(false);
         fire_front.SetActive(false);

@@ -32,12 +32,12 @@ public class octopus_boss_damage : MonoBehaviour
 	{
 		// The bar width is hitPoints / 10 in integer division, so 1000 points gives a width of 100
 		// and 15 points gives 1.
-		RawImage rawImage = (RawImage)GameObject.Find("healthbar_boss").GetComponent(typeof(RawImage));
-		rawImage.rectTransform.sizeDelta = new Vector2(hitPoints / 10, 100);
+		RawImage health = (RawImage)GameObject.Find("healthbar_boss").GetComponent(typeof(RawImage));
+		health.rectTransform.sizeDelta = new Vector2(hitPoints / 10, 100);
 		// Below 20 points the width would be 1 or less, so the bar is hidden instead.
 		if (hitPoints < 20)
 		{
-			rawImage.enabled = false;
+			health.enabled = false;
 		}
 	}
 
@@ -115,10 +115,10 @@ public class octopus_boss_damage : MonoBehaviour
 			hitPoints = (int)(hitPoints - damage);
 			if (hitPoints <= 0)
 			{
-				ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
-				if (particleEmitter)
+				ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
+				if (emitter)
 				{
-					particleEmitter.emit = true;
+					emitter.emit = true;
 				}
 				// BroadcastMessage also reaches Detonate on any child objects that carry this
 				// script.
@@ -149,12 +149,12 @@ public class octopus_boss_damage : MonoBehaviour
 		// deactivated.
 		yield return new WaitForSeconds(0.5f);
 		// Looked up before the object is deactivated, since a hidden object's children are not found.
-		ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		this.gameObject.SetActive(false);
-		if (particleEmitter)
+		if (emitter)
 		{
-			particleEmitter.emit = false;
-			particleEmitter.transform.parent = null;
+			emitter.emit = false;
+			emitter.transform.parent = null;
 		}
 	}
 

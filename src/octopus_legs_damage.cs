@@ -57,10 +57,10 @@ public class octopus_legs_damage : MonoBehaviour
 			hitPoints = (int)(hitPoints - damage);
 			if (hitPoints <= 0)
 			{
-				ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
-				if (particleEmitter)
+				ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
+				if (emitter)
 				{
-					particleEmitter.emit = true;
+					emitter.emit = true;
 				}
 				Invoke("DelayedDetonate", detonationDelay);
 			}
@@ -77,7 +77,7 @@ public class octopus_legs_damage : MonoBehaviour
 		// Without an explosion prefab, the tentacle stays active and only its emitter is stopped
 		// and detached. The emitter is looked up first, since a deactivated object's children are
 		// not found.
-		ParticleEmitter particleEmitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter emitter = (ParticleEmitter)this.GetComponentInChildren(typeof(ParticleEmitter));
 		if (explosion)
 		{
 			this.audio.PlayOneShot(ExplodeSound);
@@ -85,10 +85,10 @@ public class octopus_legs_damage : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			this.gameObject.SetActive(false);
 		}
-		if (particleEmitter)
+		if (emitter)
 		{
-			particleEmitter.emit = false;
-			particleEmitter.transform.parent = null;
+			emitter.emit = false;
+			emitter.transform.parent = null;
 		}
 	}
 

@@ -31,7 +31,7 @@ public class sink_ship_effect : MonoBehaviour {
 		public bool CanSearch;
 		float Play;
 		float PlayEnemy;
-		float Player;
+		float PlayPlayer;
 		float PlayCannonHouse;
 		float PlayHiddenDoor;
 		float PlayEnemy2 = 0.0f;
@@ -83,7 +83,7 @@ public class sink_ship_effect : MonoBehaviour {
 		{
 			Play = DamageReceiver.ifSank;
 			PlayEnemy = small_boat_damage.ifSank;
-			Player = Player_damage.ifSank;
+			PlayPlayer = Player_damage.ifSank;
 			PlayCannonHouse = cannon_house_damage.ifDestroyed;
 			PlayHiddenDoor = secret_door_car.ifDestroyed;
 			PlayEnemy2 = big_boat_damage.ifSank;
@@ -124,12 +124,12 @@ public class sink_ship_effect : MonoBehaviour {
 			hasPlayed2 = false;
 		}
 		
-		if(Player == 1.0 && hasPlayed3 == false)
+		if(PlayPlayer == 1.0 && hasPlayed3 == false)
 		{
 			audio.PlayOneShot(aSound);
 			hasPlayed3 = true;
 		}
-		if(Player == 0.0)
+		if(PlayPlayer == 0.0)
 		{
 			hasPlayed3 = false;
 		}

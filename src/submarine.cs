@@ -77,9 +77,9 @@ public class submarine : MonoBehaviour
             {
                 Anchor.SetActive(true);
             }
-            for (int j = 0; j < Anchor.transform.childCount; j++)
+            for (int i = 0; i < Anchor.transform.childCount; i++)
             {
-                Anchor.transform.GetChild(j).gameObject.SetActive(true);
+                Anchor.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (!PlayerBoat.activeSelf)
             {
@@ -93,17 +93,17 @@ public class submarine : MonoBehaviour
             {
                 Cannon_lids_left.SetActive(true);
             }
-            for (int k = 0; k < Cannon_lids_left.transform.childCount; k++)
+            for (int i = 0; i < Cannon_lids_left.transform.childCount; i++)
             {
-                Cannon_lids_left.transform.GetChild(k).gameObject.SetActive(true);
+                Cannon_lids_left.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (!Cannon_lids_right.activeSelf)
             {
                 Cannon_lids_right.SetActive(true);
             }
-            for (int l = 0; l < Cannon_lids_right.transform.childCount; l++)
+            for (int i = 0; i < Cannon_lids_right.transform.childCount; i++)
             {
-                Cannon_lids_right.transform.GetChild(l).gameObject.SetActive(true);
+                Cannon_lids_right.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (!Cannon_lids_front.activeSelf)
             {
@@ -113,25 +113,25 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_left.SetActive(true);
             }
-            for (int m = 0; m < Cannon_sides_left.transform.childCount; m++)
+            for (int i = 0; i < Cannon_sides_left.transform.childCount; i++)
             {
-                Cannon_sides_left.transform.GetChild(m).gameObject.SetActive(true);
+                Cannon_sides_left.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (!Cannon_sides_right.activeSelf)
             {
                 Cannon_sides_right.SetActive(true);
             }
-            for (int n = 0; n < Cannon_sides_right.transform.childCount; n++)
+            for (int i = 0; i < Cannon_sides_right.transform.childCount; i++)
             {
-                Cannon_sides_right.transform.GetChild(n).gameObject.SetActive(true);
+                Cannon_sides_right.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (!Cannon_sides_front.activeSelf)
             {
                 Cannon_sides_front.SetActive(true);
             }
-            for (int num = 0; num < Cannon_sides_front.transform.childCount; num++)
+            for (int i = 0; i < Cannon_sides_front.transform.childCount; i++)
             {
-                Cannon_sides_front.transform.GetChild(num).gameObject.SetActive(true);
+                Cannon_sides_front.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (!fire_left.activeSelf)
             {
@@ -186,17 +186,17 @@ public class submarine : MonoBehaviour
             {
                 SubmarineShip.SetActive(true);
             }
-            for (int num2 = 0; num2 < SubmarineShip.transform.childCount; num2++)
+            for (int i = 0; i < SubmarineShip.transform.childCount; i++)
             {
-                SubmarineShip.transform.GetChild(num2).gameObject.SetActive(true);
+                SubmarineShip.transform.GetChild(i).gameObject.SetActive(true);
             }
             if (Anchor.activeSelf)
             {
                 Anchor.SetActive(false);
             }
-            for (int num3 = 0; num3 < Anchor.transform.childCount; num3++)
+            for (int i = 0; i < Anchor.transform.childCount; i++)
             {
-                Anchor.transform.GetChild(num3).gameObject.SetActive(false);
+                Anchor.transform.GetChild(i).gameObject.SetActive(false);
             }
             if (PlayerBoat.activeSelf)
             {
@@ -210,17 +210,17 @@ public class submarine : MonoBehaviour
             {
                 Cannon_lids_left.SetActive(false);
             }
-            for (int num4 = 0; num4 < Cannon_lids_left.transform.childCount; num4++)
+            for (int i = 0; i < Cannon_lids_left.transform.childCount; i++)
             {
-                Cannon_lids_left.transform.GetChild(num4).gameObject.SetActive(false);
+                Cannon_lids_left.transform.GetChild(i).gameObject.SetActive(false);
             }
             if (Cannon_lids_right.activeSelf)
             {
                 Cannon_lids_right.SetActive(false);
             }
-            for (int num5 = 0; num5 < Cannon_lids_right.transform.childCount; num5++)
+            for (int i = 0; i < Cannon_lids_right.transform.childCount; i++)
             {
-                Cannon_lids_right.transform.GetChild(num5).gameObject.SetActive(false);
+                Cannon_lids_right.transform.GetChild(i).gameObject.SetActive(false);
             }
             if (Cannon_lids_front.activeSelf)
             {
@@ -230,25 +230,25 @@ public class submarine : MonoBehaviour
             {
                 Cannon_sides_left.SetActive(false);
             }
-            for (int num6 = 0; num6 < Cannon_sides_left.transform.childCount; num6++)
+            for (int i = 0; i < Cannon_sides_left.transform.childCount; i++)
             {
-                Cannon_sides_left.transform.GetChild(num6).gameObject.SetActive(false);
+                Cannon_sides_left.transform.GetChild(i).gameObject.SetActive(false);
             }
             if (Cannon_sides_right.activeSelf)
             {
                 Cannon_sides_right.SetActive(false);
             }
-            for (int num7 = 0; num7 < Cannon_sides_right.transform.childCount; num7++)
+            for (int i = 0; i < Cannon_sides_right.transform.childCount; i++)
             {
-                Cannon_sides_right.transform.GetChild(num7).gameObject.SetActive(false);
+                Cannon_sides_right.transform.GetChild(i).gameObject.SetActive(false);
             }
             if (Cannon_sides_front.activeSelf)
             {
                 Cannon_sides_front.SetActive(false);
             }
-            for (int num8 = 0; num8 < Cannon_sides_front.transform.childCount; num8++)
+            for (int i = 0; i < Cannon_sides_front.transform.childCount; i++)
             {
-                Cannon_sides_front.transform.GetChild(num8).gameObject.SetActive(false);
+                Cannon_sides_front.transform.GetChild(i).gameObject.SetActive(false);
             }
             if (fire_left.activeSelf)
             {
