@@ -72,10 +72,9 @@ public class DamageReceiver : MonoBehaviour {
 	    	// including the 1 extra damage.
 	    	if (!spawnedFire)
 			{
-			GameObject clone;
     		// The -90 degree turn about X is applied on top of the ship's own rotation, so the
     		// effect keeps that tilt relative to the hull.
-    		clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
+    		GameObject clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
     		clone.transform.parent = gameObject.transform;
     		FindFire = clone;
             audio.PlayOneShot(FireSound);

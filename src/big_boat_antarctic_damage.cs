@@ -49,8 +49,7 @@ public class big_boat_antarctic_damage : MonoBehaviour {
 	    	// Only one fire at a time. While burning, repeat calls also skip the extra 1 damage.
 	    	if (!spawnedFire)
 			{
-			GameObject clone;
-    		clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
+    		GameObject clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
     		clone.transform.parent = gameObject.transform;
     		FindFire = clone;
             audio.PlayOneShot(FireSound);

@@ -52,8 +52,7 @@ public class big_boat_ice_antarctic_damage : MonoBehaviour {
 	    // Destroy.
 	    if (!spawnedFire)
 		{
-			GameObject clone;
-    		clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
+    		GameObject clone = (GameObject)Instantiate(Fire, transform.position, transform.rotation * Quaternion.Euler (-90, 0, 0));
     		clone.transform.parent = gameObject.transform;
     		FindFire = clone;
             audio.PlayOneShot(FireSound);

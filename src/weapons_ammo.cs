@@ -304,7 +304,7 @@ public class weapons_ammo : MonoBehaviour
         }
         if (isCanFront)
         {
-            CanAmmo += -1;
+            CanAmmo -= 1;
         }
         // A side cannon volley costs 3 per frame, compared with 1 for the front cannon.
         if (isCanSidesLeft)
@@ -317,39 +317,39 @@ public class weapons_ammo : MonoBehaviour
         }
         if (isRocketFired)
         {
-            RocketAmmo += -1;
+            RocketAmmo -= 1;
         }
         if (isFireFront)
         {
-            FireAmmo += -1;
+            FireAmmo -= 1;
         }
         if (isFireLeft)
         {
-            FireAmmo += -1;
+            FireAmmo -= 1;
         }
         if (isFireRight)
         {
-            FireAmmo += -1;
+            FireAmmo -= 1;
         }
         if (isIceFront)
         {
-            IceAmmo += -1;
+            IceAmmo -= 1;
         }
         if (isIceLeft)
         {
-            IceAmmo += -1;
+            IceAmmo -= 1;
         }
         if (isIceRight)
         {
-            IceAmmo += -1;
+            IceAmmo -= 1;
         }
         if (isMineFired)
         {
-            MineAmmo += -1;
+            MineAmmo -= 1;
         }
         if (isLaserFired)
         {
-            LaserAmmo += -1;
+            LaserAmmo -= 1;
         }
         // Caps are applied after deductions, so a pickup can push a count over its cap until the
         // next frame. For example, rockets at 45 plus 10 gives 55, which is clamped to 50.
